@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum FileType
+{
+
+	Open,
+	Save,
+	Folder
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+[UnityEngine.RequireComponent(typeof(UnityEngine.AudioSource))]
+public class srcFlipper : UnityEngine.MonoBehaviour
+{
+    #pragma warning disable
+    public UnityEngine.GUIStyle myLernweltGUI;
+    public UnityEngine.GameObject targetRoot;
+    public UnityEngine.AudioClip resetSound;
+    public bool gamePlays;
+    private string contentHUD;
+    private bool playInitialized;
+    private int startPoints;
+    private bool bigView;
+    private UnityEngine.Animation anim;
+    #pragma warning restore
+
+    public srcFlipper()
+    {
+    }
+
+    /// <summary>
+    /// Opens the flipper only when it is idle, not yet finished, a door is still open beyond the
+    /// finished games, and the entering collider is the player.
+    /// </summary>
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
+    {
+        if (!this.gamePlays && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        {
+            this.audio.PlayOneShot(this.resetSound);
+            this.animation.Play("FlipperOpen");
+            // The throw count is captured only on the first entry, so leaving and re-entering
+            // keeps the same five-throw budget.
+            if (!this.playInitialized)
+            {
+                startPoints = Store_src.cocosThrowCount;
+                playInitialized = true;
+            }
+            gamePlays = true;
+            Store_src.playingGame = true;
+            bigView = true;
+            Gameflow.setInfofield(lang_src.infoFlipper);
+        }
+    }
+
+    public virtual void OnTriggerExit(UnityEngine.Collider other)
+    {
+        bool condition = true;
+        // Closes on exit only while the game is still running; after the fifth throw the closing
+        // is left to CloseFlipperForever.
+        if (this.gamePlays == condition && contentHUD != "x" && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        {
+            this.audio.PlayOneShot(this.resetSound);
+            this.animation.Play("FlipperClose");
+            bigView = false;
+            gamePlays = false;
+            Store_src.playingGame = false;
+            Gameflow.setInfofield(string.Empty);
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        if (bigView)
+        {
+            // Remaining throws are five minus the throws since start: at start 5, after three
+            // throws 2, after five 0.
+            contentHUD = RuntimeServices.op_Addition(string.Empty, ((Store_src.cocosThrowCount - startPoints) * -1 + 5));
+            // Zero or a negative count is shown as "x", which also marks the game as over for the
+            // trigger checks.
+            if (contentHUD == "0" || contentHUD.Contains("-"))
+            {
+                contentHUD = "x";
+            }
+            float num;
+            UnityEngine.Color color;
+            // The label is drawn at half alpha and the alpha is set back to 1 afterwards so other
+            // GUI drawing is not faded.
+            num = 0.5f;
+            color = UnityEngine.GUI.color;
+            color.a = num;
+            UnityEngine.GUI.color = color;
+            myLernweltGUI.fontSize = 60;
+            myLernweltGUI.alignment = UnityEngine.TextAnchor.MiddleCenter;
+            float x;
+            float y;
+            int width;
+            int height;
+            UnityEngine.Rect rect;
+            x = UnityEngine.Screen.width / 2 - 420;
+            y = UnityEngine.Screen.height / 2;
+            width = 800;
+            height = 180;
+            rect = new UnityEngine.Rect(x, y, width, height);
+            UnityEngine.GUI.Label(rect, contentHUD, myLernweltGUI);
+            float num2;
+            UnityEngine.Color color2;
+            num2 = 1f;
+            color2 = UnityEngine.GUI.color;
+            color2.a = num2;
+            UnityEngine.GUI.color = color2;
+        }
+    }
+
+    public virtual void Update()
+    {
+        bool condition = true;
+        // Fires once when five throws have been used; setting "x" stops it from starting the
+        // coroutine again.
+        if (this.gamePlays == condition && Store_src.cocosThrowCount >= this.startPoints + 5 && contentHUD != "x")
+        {
+            contentHUD = "x";
+            StartCoroutine(this.CloseFlipperForever());
+        }
+    }
+
+    /// <summary>
+    /// Waits two seconds before closing, then five more before releasing the player and marking
+    /// this door's game as finished.
+    /// </summary>
+    private IEnumerator CloseFlipperForever()
+    {
+        yield return new UnityEngine.WaitForSeconds(2);
+        this.audio.PlayOneShot(this.resetSound);
+        this.animation.Play("FlipperClose");
+        yield return new UnityEngine.WaitForSeconds(5);
+        gamePlays = false;
+        Store_src.playingGame = false;
+        // Setting finishedGames to openDoors blocks every mini-game entry check until another door
+        // opens.
+        Store_src.finishedGames = Store_src.openDoors;
+        bigView = false;
+        Gameflow.setInfofield(string.Empty);
+        yield break;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class srcGamesRinnen : UnityEngine.MonoBehaviour
+{
+    #pragma warning disable
+    public UnityEngine.GUIStyle myLernweltGUI;
+    public UnityEngine.GameObject targetRoot;
+    public string contentHUD;
+    private bool playInitialized;
+    private int startPoints;
+    private bool bigView;
+    #pragma warning restore
+
+    public srcGamesRinnen()
+    {
+    }
+
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
+    {
+        // Uses the shared playingGame flag, so this game cannot start while any other mini-game is
+        // running.
+        if (!Store_src.playingGame && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        {
+            Store_src.playingGame = true;
+            // The starting throw count is captured once, so re-entering does not reset the
+            // five-throw budget.
+            if (!this.playInitialized)
+            {
+                startPoints = Store_src.cocosThrowCount;
+                playInitialized = true;
+            }
+            bigView = true;
+            Gameflow.setInfofield(lang_src.infoRinnen);
+        }
+    }
+
+    public virtual void OnTriggerExit(UnityEngine.Collider other)
+    {
+        bool condition = true;
+        if (Store_src.playingGame == condition && contentHUD != "x" && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        {
+            bigView = false;
+            Store_src.playingGame = false;
+            Gameflow.setInfofield(string.Empty);
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        if (bigView)
+        {
+            // Shows five minus throws since start; zero or below becomes "x" and ends the game.
+            contentHUD = RuntimeServices.op_Addition(string.Empty, ((Store_src.cocosThrowCount - startPoints) * -1 + 5));
+            if (contentHUD == "0" || contentHUD.Contains("-"))
+            {
+                contentHUD = "x";
+            }
+            float num;
+            UnityEngine.Color color;
+            num = 0.5f;
+            color = UnityEngine.GUI.color;
+            color.a = num;
+            UnityEngine.GUI.color = color;
+            myLernweltGUI.fontSize = 60;
+            myLernweltGUI.alignment = UnityEngine.TextAnchor.MiddleCenter;
+            float x;
+            float y;
+            int width;
+            int height;
+            UnityEngine.Rect rect;
+            x = UnityEngine.Screen.width / 2 - 420;
+            y = UnityEngine.Screen.height / 2;
+            width = 800;
+            height = 180;
+            rect = new UnityEngine.Rect(x, y, width, height);
+            UnityEngine.GUI.Label(rect, contentHUD, myLernweltGUI);
+            float num2;
+            UnityEngine.Color color2;
+            num2 = 1f;
+            color2 = UnityEngine.GUI.color;
+            color2.a = num2;
+            UnityEngine.GUI.color = color2;
+        }
+    }
+
+    public virtual void Update()
+    {
+        // Runs without checking playingGame, so throws made elsewhere after the first entry still
+        // count toward the five.
+        if (Store_src.cocosThrowCount >= this.startPoints + 5 && contentHUD != "x")
+        {
+            contentHUD = "x";
+            Gameflow.setInfofield(string.Empty);
+            StartCoroutine(this.CloseFlipperForever());
+        }
+    }
+
+    /// <summary>
+    /// Hides the counter after five seconds, then keeps playingGame set for another forty before
+    /// marking the game finished.
+    /// </summary>
+    private IEnumerator CloseFlipperForever()
+    {
+        yield return new UnityEngine.WaitForSeconds(5);
+        bigView = false;
+        yield return new UnityEngine.WaitForSeconds(40);
+        Store_src.playingGame = false;
+        Store_src.finishedGames = Store_src.openDoors;
+        yield break;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
