@@ -71,7 +71,7 @@ public class Gameflow : MonoBehaviour {
 		
 		GUIViz.VizEnergiebalken();
 		
-		GUI.Label (new Rect (Screen.width/2 + 225,Screen.height - 30,150,30),lang_src.timeCount);
+		GUI.Label (new Rect (Screen.width/2 + 225,Screen.height - 30,150,30),lang_src.timeCountText);
 		// Minutes played: time stored from earlier sessions plus time since this level loaded, for
 		// example 90 s stored + 150 s = 240 s, which gives 4.
 		timeGUI = (int) ((Store_src.timeCount + Time.timeSinceLevelLoad) / 60);

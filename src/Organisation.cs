@@ -923,7 +923,7 @@ public class Organisation : MonoBehaviour {
 	public virtual void  OpenFile ( String pathToFile  ){
 		// The title is the part after the last separator without its four-character extension; for
 		// example "/data/Cats.txt" gives i = 5 and Substring(6, 4) = "Cats".
-		int i = pathToFile.LastIndexOf(Store_src.pathChar);
+		int i = pathToFile.LastIndexOf((char)Store_src.pathChar);
 	    Store_src.titelDerUebung = "" + pathToFile.Substring(i+1, pathToFile.Length - i - 5) ;
 		
 		StreamReader sr = new StreamReader(pathToFile,Encoding.UTF8);

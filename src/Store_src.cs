@@ -74,4 +74,21 @@ public class Store_src : MonoBehaviour {
 
 [Serializable]
 public class TextManipulation : MonoBehaviour {
+
+	// Breaks an entry into lines for the 3D word labels: a space becomes "\n" where the line would
+	// pass 15 characters; a single longer word stays whole. Only spaces change.
+	public static String formatText (String text) {
+		if (text == null) return text;
+		char[] chars = text.ToCharArray();
+		int lineStart = 0;
+		int lastSpace = -1;
+		for (int i = 0; i < chars.Length; i++) {
+			if (chars[i] == ' ') lastSpace = i;
+			if (i - lineStart >= 15 && lastSpace >= lineStart) {
+				chars[lastSpace] = '\n';
+				lineStart = lastSpace + 1;
+			}
+		}
+		return new String(chars);
+	}
 }

@@ -82,7 +82,7 @@ Title, ownership rights and intellectual property rights in and to the Software 
 			if (GUI.Button (new Rect (Screen.width/2+150, Screen.height-100, 170, 30), lang_src.buaccept)) {
 				
 				// Stores the accepted version under "Version" before the dialog closes.
-				PlayerPrefs.SetFloat("Version",Store_src.version);
+				PlayerPrefs.SetFloat("Version",(float)Store_src.version);
 
 				showEula=false;
 				Organisation.eulaRead = true;
