@@ -1,0 +1,50 @@
+using System.Reflection;
+using Player;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test is a new user: a fresh HOME, fresh statics, the host's own level-0 build.</summary>
+public abstract class GameTest : IDisposable
+{
+	protected readonly string Home = Directory.CreateTempSubdirectory("vocworld-test-").FullName;
+
+	protected GameTest()
+	{
+		Environment.SetEnvironmentVariable("HOME", Home);
+		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+		Environment.SetEnvironmentVariable("http_proxy", null);
+	}
+
+	public virtual void Dispose() => Directory.Delete(Home, true);
+
+	/// <summary>The game's statics as a new process has them, taken before any test runs.</summary>
+	static readonly List<(FieldInfo field, object value)> fresh = typeof(Organisation).Assembly.GetTypes()
+		.Where(t => !t.IsEnum && !t.ContainsGenericParameters)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
+
+	/// <summary>Starts the program anew: statics as a new process has them, then the host builds level 0.</summary>
+	protected static void Start()
+	{
+		foreach (var (field, value) in fresh)
+			field.SetValue(null, value is UnityScript.Lang.Array ? new UnityScript.Lang.Array() : value);
+		Host.Start();
+	}
+
+	protected static string Do(params string[] commands) => string.Concat(commands.Select(Host.Run));
+
+	/// <summary>Starts, and chooses HOME as the data folder in the folder window.</summary>
+	protected string StartWithDataFolder()
+	{
+		Start();
+		Do("click Select");
+		return Path.Combine(Home, "VocworldData");
+	}
+
+	protected static void Register()
+	{
+		Store_src.registeredOK = true;
+	}
+}
