@@ -14,7 +14,7 @@ public abstract class GameTest : IDisposable
 	{
 		Environment.SetEnvironmentVariable("HOME", Home);
 		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
-		Environment.SetEnvironmentVariable("http_proxy", null);
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 	}
 
 	public virtual void Dispose() => Directory.Delete(Home, true);
@@ -39,12 +39,20 @@ public abstract class GameTest : IDisposable
 	protected string StartWithDataFolder()
 	{
 		Start();
-		Do("click Select");
+		Do("click Select", "show");
 		return Path.Combine(Home, "VocworldData");
 	}
 
-	protected static void Register()
+	/// <summary>The exercises the list shows, in order (each button row is name, Remove, Edit, Send to web).</summary>
+	protected static List<string> Listed()
 	{
-		Store_src.registeredOK = true;
+		var lines = Do("show").Split('\n').Select(l => l.Trim()).ToList();
+		return lines.Where((l, i) => i + 1 < lines.Count && lines[i + 1] == "button: " + lang_src.buEntferne && l.StartsWith("button: "))
+			.Select(l => l.Substring(8)).ToList();
 	}
+
+	/// <summary>Presses a button of an exercise's row: the N-th of its label belongs to the N-th exercise.</summary>
+	protected static string ClickInRow(string exercise, string label) => Do($"click {label} {Listed().IndexOf(exercise) + 1}");
+
+	protected static int Count(string text, string part) => text.Split('\n').Count(l => l.Trim() == part);
 }

@@ -33,6 +33,7 @@ public class MenuStartTests : GameTest
 		Do("click -", "click 27", "click Quit");
 		Assert.True(Host.Finished);
 		Start();
+		Do("show");
 		Assert.Equal(27, PlayerPrefs.GetInt("maxTest"));
 		Assert.Equal(27, Store_src.maxTestTries);
 

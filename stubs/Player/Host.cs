@@ -23,7 +23,6 @@ namespace Player
 			Engine.Output = output;
 			Engine.LevelBuilder = Scenes.Build;
 			Engine.BuildLevel(0);
-			Engine.Frame();
 		}
 
 		/// <summary>Runs one command (at least one frame) and returns what it printed.</summary>

@@ -77,11 +77,52 @@ namespace Boo.Lang.Runtime
 		public static object Invoke(object target, string name, object[] args)
 		{
 			args = args ?? new object[0];
-			var method = TypeOf(target).GetMethods(All).Where(m => m.Name == name && m.GetParameters().Length == args.Length)
-				.OrderByDescending(m => m.GetParameters().Zip(args, (p, a) => a != null && p.ParameterType.IsInstanceOfType(a)).Count(x => x))
-				.First();
-			var converted = method.GetParameters().Select((p, i) => Coerce(args[i], p.ParameterType)).ToArray();
-			return method.Invoke(Instance(target), converted);
+			foreach (var method in TypeOf(target).GetMethods(All).Where(m => m.Name == name)
+				.OrderByDescending(m => m.GetParameters().Zip(args, (p, a) => a != null && p.ParameterType.IsInstanceOfType(a)).Count(x => x)))
+			{
+				object[] bound = Bind(method.GetParameters(), args);
+				if (bound != null) return method.Invoke(Instance(target), bound);
+			}
+			throw new MissingMethodException(TypeOf(target).Name, name);
+		}
+
+		/// <summary>Fits the arguments to the parameters (conversions, a params array, defaults); null where they don't fit.</summary>
+		static object[] Bind(ParameterInfo[] ps, object[] args)
+		{
+			if (ps.Any(p => p.ParameterType.IsByRefLike)) return null;
+			var bound = new object[ps.Length];
+			for (int i = 0; i < ps.Length; i++)
+			{
+				Type type = ps[i].ParameterType;
+				if (i == ps.Length - 1 && type.IsArray && ps[i].IsDefined(typeof(ParamArrayAttribute)) && !(args.Length == ps.Length && type.IsInstanceOfType(args[i])))
+				{
+					var rest = System.Array.CreateInstance(type.GetElementType(), Math.Max(0, args.Length - i));
+					for (int j = i; j < args.Length; j++)
+					{
+						object value = Fit(args[j], type.GetElementType(), out bool ok);
+						if (!ok) return null;
+						rest.SetValue(value, j - i);
+					}
+					bound[i] = rest;
+					return bound;
+				}
+				if (i >= args.Length)
+				{
+					if (!ps[i].HasDefaultValue) return null;
+					bound[i] = ps[i].DefaultValue;
+					continue;
+				}
+				bound[i] = Fit(args[i], type, out bool fits);
+				if (!fits) return null;
+			}
+			return args.Length <= ps.Length ? bound : null;
+		}
+
+		static object Fit(object value, Type type, out bool fits)
+		{
+			fits = value == null ? !type.IsValueType
+				: type.IsInstanceOfType(value) || (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type) && type != typeof(string));
+			return fits ? Coerce(value, type) : null;
 		}
 
 		public static object GetProperty(object target, string name)
