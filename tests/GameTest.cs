@@ -54,5 +54,8 @@ public abstract class GameTest : IDisposable
 	/// <summary>Presses a button of an exercise's row: the N-th of its label belongs to the N-th exercise.</summary>
 	protected static string ClickInRow(string exercise, string label) => Do($"click {label} {Listed().IndexOf(exercise) + 1}");
 
+	/// <summary>Presses the last button of that label drawn (windows draw after the menu's own buttons).</summary>
+	protected static string ClickLast(string label) => Do($"click {label} {Count(Do("show"), "button: " + label)}");
+
 	protected static int Count(string text, string part) => text.Split('\n').Count(l => l.Trim() == part);
 }
