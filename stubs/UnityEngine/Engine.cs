@@ -76,6 +76,7 @@ namespace UnityEngine
 			go.components.Add(c);
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (typeof(Component).IsAssignableFrom(r.type) && go.GetComponent(r.type) == null) Add(go, r.type);
+			if (!go.inScene) return c;
 			if (building) pendingAwake.Add(c); else Wake(c);
 			return c;
 		}
@@ -136,7 +137,7 @@ namespace UnityEngine
 			try
 			{
 				var ps = m.GetParameters();
-				object[] args = ps.Length == 0 ? null : new[] { hasArg || ps.Length == 1 ? arg : null };
+				object[] args = ps.Length == 0 ? null : new[] { arg };
 				if (ps.Length > 1) return;
 				object result = m.Invoke(m.IsStatic ? null : c, args);
 				if (result is IEnumerator e && c is MonoBehaviour mb) StartRoutine(mb, e, method);
@@ -148,7 +149,8 @@ namespace UnityEngine
 		static void Report(Component c, string method, Exception ex) =>
 			Log($"exception in {c.GetType().Name}.{method}: {ex.GetType().Name}: {ex.Message}");
 
-		internal static void Send(GameObject go, string method, object arg, bool hasArg)
+		/// <summary>SendMessage: calls the method on every behaviour of the object.</summary>
+		public static void Send(GameObject go, string method, object arg, bool hasArg = true)
 		{
 			foreach (var c in go.components.OfType<MonoBehaviour>().ToList()) Call(c, method, arg, hasArg);
 		}

@@ -198,7 +198,10 @@ namespace UnityEngine
 		public void Stop(string animationName) { if (playing == animationName || animationName == clip.name) playing = null; }
 	}
 
-	public class Collider : Component { }
+	public class Collider : Component
+	{
+		public bool isTrigger;
+	}
 
 	public class CharacterController : Collider
 	{
