@@ -50,7 +50,7 @@ public class FPSFly : MonoBehaviour
 										gliderObject.transform.parent = null;
 										srcGlider.jump = true;
 										srcGlider.withGlider = false;
-										Gameflow.debuginfo = lang_src.einfuehrungEnde;
+										Gameflow.setInfofield(lang_src.einfuehrungEnde);
 								}
 
 								if (controller.isGrounded && countSinceStart > 100) {

@@ -76,7 +76,7 @@ public class srcGlider : UnityEngine.MonoBehaviour
             UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(Glider, "transform", transform)});
             jump = true;
             withGlider = false;
-            Gameflow.debuginfo = lang_src.einfuehrungEnde;
+            Gameflow.setInfofield(lang_src.einfuehrungEnde);
         }
         // While jump is set, this runs every frame: the glider moves down and away, the player
         // regains control, and destruction is scheduled again each frame.

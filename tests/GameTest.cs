@@ -43,6 +43,24 @@ public abstract class GameTest : IDisposable
 		return Path.Combine(Home, "VocworldData");
 	}
 
+	protected static readonly string[] Words = { "Haus", "Baum", "Hund", "Katze", "Maus", "Vogel", "Fisch", "Pferd" };
+	protected static readonly string[] Translations = { "house", "tree", "dog", "cat", "mouse", "bird", "fish", "horse" };
+
+	/// <summary>Writes the list "Tiere" (and its progress file, if given), presses its button and enters the game level.</summary>
+	protected string Play(string progress = null)
+	{
+		string data = StartWithDataFolder();
+		File.WriteAllText(Path.Combine(data, "Tiere.txt"), string.Concat(Words.Select((w, i) => w + "\t" + Translations[i] + "\n")));
+		if (progress != null) File.WriteAllText(Path.Combine(data, "Prefs", "Tiere.txt"), progress);
+		Do("click Tiere", "show", "show");
+		return data;
+	}
+
+	/// <summary>Types the expected answer (or another text) and presses Return.</summary>
+	protected static void Answer(string text = null) => Do("type 1 " + (text ?? Store_src.actVoc.Replace("\n", " ")), "key Return");
+
+	protected static GameObject Object(string name) => GameObject.Find(name);
+
 	/// <summary>The exercises the list shows, in order (each button row is name, Remove, Edit, Send to web).</summary>
 	protected static List<string> Listed()
 	{
