@@ -310,3 +310,75 @@ public class GameTests : GameTest
 		Assert.All(Enumerable.Range(1, 8), i => Assert.Equal(WrapMode.Loop, Object("Ghost0" + i).animation.wrapMode));
 	}
 }
+
+public class GameRuleTests : GameTest
+{
+	[Fact]
+	public void FormatTextBreaksAtSpacesPast15CharactersOnly()
+	{
+		Assert.Equal("short words", TextManipulation.formatText("short words"));
+		Assert.Equal("the quick brown\nfox jumps over\nthe lazy dog", TextManipulation.formatText("the quick brown fox jumps over the lazy dog"));
+		Assert.Equal("Donaudampfschifffahrt\nist lang", TextManipulation.formatText("Donaudampfschifffahrt ist lang"));
+		Assert.Equal("Donaudampfschifffahrtsgesellschaft", TextManipulation.formatText("Donaudampfschifffahrtsgesellschaft"));
+	}
+
+	[Fact]
+	public void AnswersMatchIgnoringSpacesAndLineBreaksButNotCase()
+	{
+		Play();
+		var flow = (Gameflow)Object("Level").GetComponent(typeof(Gameflow));
+		Assert.True(flow.compraeCleanStrings("the quick brown fox", TextManipulation.formatText("the quick brown fox")));
+		Assert.True(flow.compraeCleanStrings("thequick brown", "the quick\nbrown"));
+		Assert.False(flow.compraeCleanStrings("Haus", "haus"));
+		Assert.False(flow.compraeCleanStrings("Haus\t", "Haus"));
+	}
+
+	[Fact]
+	public void LateStonePromptsComeFromTheWeakWords()
+	{
+		Play();
+		Store_src.editC[20] = 1;
+		Store_src.editC[30] = 2;
+		Store_src.maxTestTries = 4;
+		Store_src.cocosCount = 10;
+		Do("move 365 52 430", "show");
+		Answer();
+		Assert.InRange(Store_src.actVocInt, 0, 6);
+		Answer();
+		Answer();
+		Assert.Contains(Store_src.actVocInt, new[] { 20, 30 });
+	}
+
+	[Fact]
+	public void WrongWordsAreCopiedIntoTheLastFreeReviewSlot()
+	{
+		for (int i = 0; i < 50; i++) { Store_src.editA[i] = "a" + i; Store_src.editB[i] = "b" + i; Store_src.editC[i] = 0; }
+		Store_src.editC[5] = "2";
+		Store_src.editC[9] = 1;
+		Store_src.actArea = 32;
+		Store_src.endOfVocables = 8;
+		Vocabulary.setWrongVocabulary();
+		Assert.Equal(("a5", "b5", "a48"), ((string)Store_src.editA[49], (string)Store_src.editB[49], (string)Store_src.editA[48]));
+
+		Store_src.editA[49] = "a49";
+		Store_src.endOfVocables = 48;
+		Vocabulary.setWrongVocabulary();
+		Assert.Equal("a49", Store_src.editA[49]);
+	}
+
+	[Fact]
+	public void AreasEndAtTheirBounds()
+	{
+		Play("8\r308\r52\r349.5\r20\r2\r0\r0\r0\r0");
+		(string at, int area)[] cases = { ("300.5 52 340.5", 11), ("300 52 340.5", 0), ("379.9 52 444.9", 12), ("380 52 430", 0), ("735 52 631", 21), ("1247 52 1370", 71), ("1227 52 1306", 72) };
+		foreach (var (at, area) in cases)
+		{
+			Do("move " + at, "show");
+			Assert.Equal(area, Store_src.actArea);
+		}
+		Do("move 480 60 560", "show");
+		Assert.False(Store_src.racoonActiv);
+		Do("move 480 59.9 560", "show");
+		Assert.True(Store_src.racoonActiv);
+	}
+}

@@ -130,7 +130,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message on one behaviour; an IEnumerator result runs as a coroutine; an exception is printed.</summary>
-		internal static void Call(Component c, string method, object arg = null, bool hasArg = false)
+		internal static void Call(Component c, string method, object arg = null)
 		{
 			var m = MethodOf(c.GetType(), method);
 			if (m == null) return;
@@ -150,9 +150,9 @@ namespace UnityEngine
 			Log($"exception in {c.GetType().Name}.{method}: {ex.GetType().Name}: {ex.Message}");
 
 		/// <summary>SendMessage: calls the method on every behaviour of the object.</summary>
-		public static void Send(GameObject go, string method, object arg, bool hasArg = true)
+		public static void Send(GameObject go, string method, object arg)
 		{
-			foreach (var c in go.components.OfType<MonoBehaviour>().ToList()) Call(c, method, arg, hasArg);
+			foreach (var c in go.components.OfType<MonoBehaviour>().ToList()) Call(c, method, arg);
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours() =>
@@ -265,8 +265,8 @@ namespace UnityEngine
 		public static void Collide(GameObject a, GameObject b, Vector3 point)
 		{
 			var contact = new ContactPoint { point = point, normal = Vector3.down * -1 };
-			Send(a, "OnCollisionEnter", new Collision { gameObject = b, contacts = new[] { contact } }, true);
-			Send(b, "OnCollisionEnter", new Collision { gameObject = a, contacts = new[] { contact } }, true);
+			Send(a, "OnCollisionEnter", new Collision { gameObject = b, contacts = new[] { contact } });
+			Send(b, "OnCollisionEnter", new Collision { gameObject = a, contacts = new[] { contact } });
 		}
 	}
 }

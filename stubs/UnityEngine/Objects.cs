@@ -65,7 +65,7 @@ namespace UnityEngine
 		}
 		public IEnumerable<Component> Components => components.ToArray();
 
-		public void SendMessage(string methodName, object value = null) => Engine.Send(this, methodName, value, value != null);
+		public void SendMessage(string methodName, object value = null) => Engine.Send(this, methodName, value);
 	}
 
 	public class Component : Object
