@@ -279,10 +279,13 @@ public class GameTests : GameTest
 		Assert.Equal(new Vector3(365, 52, 430), Object("First Person Controller").transform.position);
 		Assert.Equal(("Stamm01", 5), (Playing("Stamm01"), Store_src.cocosCount));
 
-		Do("move 308 52 349.5", "show");
-		Do("click Quit 3");
+		Answer("falsch");
+		missed = Store_src.actVocInt;
+		int errors = Convert.ToInt32(Store_src.editC[missed]);
+		ClickLast("Quit");
 		Assert.True(Host.Finished);
-		Assert.Equal("308", File.ReadAllText(Path.Combine(data, "Prefs", "Tiere.txt")).Split('\r')[1]);
+		Assert.EndsWith("\t" + errors, File.ReadAllText(Path.Combine(data, "Tiere.txt")).Split('\r')[missed]);
+		Assert.Equal("4", File.ReadAllText(Path.Combine(data, "Prefs", "Tiere.txt")).Split('\r')[4]);
 	}
 
 	[Fact]
