@@ -568,7 +568,7 @@ public class Gameflow : MonoBehaviour {
 		yield return new WaitForSeconds(ran);
 		GameObject newRacoon = (GameObject) Instantiate(racoonObject,vec,transform.rotation);
 		newRacoon.name = "racoon";
-		Component racoonMover = GameObject.Find("racoon").GetComponent("AffenMove");
+		Component racoonMover = GameObject.Find("racoon").GetComponent("AffenMove");  // nur zum Teil gesetzt(goto move aber nur fuer 3D level)
 		FieldInfo startField = racoonMover.GetType().GetField("startPunkt");
 		// If the component has neither a field nor a property named startPunkt, GetProperty
 		// returns null and this call throws.

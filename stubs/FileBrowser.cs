@@ -8,7 +8,6 @@ using UnityEngine;
 
 public class FileBrowser : MonoBehaviour
 {
-	public GUISkin metalSkin;
 	string path = "";
 	bool open;
 	bool allowCancel;

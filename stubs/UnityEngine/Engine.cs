@@ -62,7 +62,7 @@ namespace UnityEngine
 		}
 
 		internal static GameObject Find(string name) =>
-			scene.FirstOrDefault(g => !g.destroyed && g.activeSelf && g.name == name);
+			scene.FirstOrDefault(g => !g.destroyed && g.name == name);
 
 		internal static Type TypeByName(string name) =>
 			AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t)))
@@ -99,12 +99,12 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original is Component oc ? oc.gameObject : (GameObject)original;
 			var copy = new GameObject(source.name + "(Clone)");
-			copy.transform.position = position ?? source.transform.position;
-			copy.transform.rotation = rotation ?? source.transform.rotation;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			var woken = new List<Component>();
 			foreach (var c in source.components.Where(c => !(c is Transform)))
 			{
@@ -156,15 +156,14 @@ namespace UnityEngine
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours() =>
-			scene.Where(g => !g.destroyed && g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+			scene.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
-		/// <summary>Sends a message to every active behaviour of the scene.</summary>
-		public static void Broadcast(string method) { foreach (var b in Behaviours()) Call(b, method); }
+		/// <summary>Sends a message to every behaviour of the scene.</summary>
+		static void Broadcast(string method) { foreach (var b in Behaviours()) Call(b, method); }
 
 		public static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name)
 		{
-			var co = new Coroutine { owner = owner, methodName = name };
-			co.routine.Push(routine);
+			var co = new Coroutine { owner = owner, methodName = name, routine = routine };
 			routines.Add(co);
 			Step(co);
 			return co;
@@ -179,22 +178,13 @@ namespace UnityEngine
 		{
 			co.waitFor = null;
 			co.resumeAt = time;
-			while (co.routine.Count > 0)
-			{
-				IEnumerator e = co.routine.Peek();
-				bool more;
-				try { more = e.MoveNext(); }
-				catch (Exception ex) { Report(co.owner, co.methodName ?? "coroutine", ex); co.done = true; return; }
-				if (!more) { co.routine.Pop(); continue; }
-				switch (e.Current)
-				{
-					case WaitForSeconds w: co.resumeAt = time + w.seconds; return;
-					case WWW www: co.waitFor = www; return;
-					case IEnumerator inner: co.routine.Push(inner); continue;
-					default: co.resumeAt = time + FrameTime / 2; return;
-				}
-			}
-			co.done = true;
+			bool more;
+			try { more = co.routine.MoveNext(); }
+			catch (Exception ex) { Report(co.owner, co.methodName ?? "coroutine", ex); more = false; }
+			if (!more) co.done = true;
+			else if (co.routine.Current is WaitForSeconds w) co.resumeAt = time + w.seconds;
+			else if (co.routine.Current is WWW www) co.waitFor = www;
+			else co.resumeAt = time + FrameTime / 2;
 		}
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float delay) => invokes.Add((owner, method, time + delay));

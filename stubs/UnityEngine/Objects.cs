@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t = 0) => Engine.ScheduleDestroy(obj, t);
 		public static void DontDestroyOnLoad(Object obj) => Engine.Keep(obj);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
-		public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
 		public override string ToString() => name;
 	}
 
@@ -23,10 +22,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool inScene, kept, destroyed;
-		public bool activeSelf = true;
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool inScene)
 		{
@@ -36,7 +33,6 @@ namespace UnityEngine
 			if (inScene) Engine.Register(this);
 		}
 
-		public GameObject gameObject => this;
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Animation animation => GetComponent<Animation>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
@@ -47,7 +43,6 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type) => Engine.Add(this, type);
 		public Component AddComponent(string typeName) => AddComponent(Engine.TypeByName(typeName));
-		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c));
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
@@ -79,8 +74,6 @@ namespace UnityEngine
 		public Collider collider => gameObject.collider;
 		public ParticleEmitter particleEmitter => gameObject.particleEmitter;
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(string typeName) => gameObject.GetComponent(typeName);
 		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 		internal Component CloneFor(GameObject owner)
 		{
@@ -90,7 +83,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 position;
 		public Quaternion rotation;
@@ -116,19 +109,15 @@ namespace UnityEngine
 			Vector3 d = target - position;
 			if (d.x != 0 || d.z != 0) rotation.yaw = (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI);
 		}
-		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal string methodName;
-		internal Stack<IEnumerator> routine = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal float resumeAt;
 		internal WWW waitFor;
 		internal bool done;
@@ -194,7 +183,6 @@ namespace UnityEngine
 			Engine.Log($"animation: {gameObject.name} plays {animationName}{(wrapMode == WrapMode.Loop ? " (loop)" : "")}");
 			return true;
 		}
-		public void Stop() => playing = null;
 		public void Stop(string animationName) { if (playing == animationName || animationName == clip.name) playing = null; }
 	}
 
@@ -223,8 +211,7 @@ namespace UnityEngine
 
 	public class ParticleEmitter : Component
 	{
-		public int emitted;
-		public void Emit(int count) => emitted += count;
+		public void Emit(int count) { }
 	}
 
 	public class TextMesh : Component

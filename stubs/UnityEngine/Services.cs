@@ -53,7 +53,6 @@ namespace UnityEngine
 		public static bool anyKeyDown => keys.Count > 0 || buttons.Count > 0 || mouseButtons.Count > 0;
 		public static bool GetKey(string name) => keys.Contains(name);
 		public static bool GetKey(KeyCode key) => keys.Contains(key.ToString());
-		public static bool GetKeyDown(KeyCode key) => GetKey(key);
 		public static bool GetKeyUp(KeyCode key) => GetKey(key);
 		public static bool GetButton(string name) => buttons.Contains(name);
 		public static bool GetButtonDown(string name) => buttons.Contains(name);
@@ -89,7 +88,6 @@ namespace UnityEngine
 			Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
 			File.WriteAllLines(FilePath, Values.Select(kv => kv.Key + "\t" + Uri.EscapeDataString(kv.Value)));
 		}
-		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static void DeleteKey(string key) => Values.Remove(key);
 		public static void SetInt(string key, int value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
 		public static void SetFloat(string key, float value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
@@ -157,7 +155,7 @@ namespace UnityEngine
 				return failure ?? (request.IsCompletedSuccessfully ? null : "request not finished");
 			}
 		}
-		public byte[] bytes => error == null ? request.Result : new byte[0];
+		byte[] bytes => error == null ? request.Result : new byte[0];
 		public string text => System.Text.Encoding.UTF8.GetString(bytes);
 
 		/// <summary>The clip is a placeholder named after the file; its length is read from the Ogg stream.</summary>

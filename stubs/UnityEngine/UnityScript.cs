@@ -50,9 +50,7 @@ namespace UnityScript.Lang
 		public abstract class ValueTypeChange { }
 		public class MemberValueTypeChange : ValueTypeChange
 		{
-			public object target, value;
-			public string member;
-			public MemberValueTypeChange(object target, string member, object value) { this.target = target; this.member = member; this.value = value; }
+			public MemberValueTypeChange(object target, string member, object value) { }
 		}
 
 		public static object Invoke(object target, string name, object[] args, Type scriptBaseType) =>
@@ -145,13 +143,7 @@ namespace Boo.Lang.Runtime
 			}
 		}
 
-		public static object GetSlice(object target, string name, object[] args)
-		{
-			int index = Convert.ToInt32(args[0]);
-			if (target is System.Array a) return a.GetValue(index);
-			if (target is IList l) return l[index];
-			return Invoke(target, "get_Item", args);
-		}
+		public static object GetSlice(object target, string name, object[] args) => ((System.Array)target).GetValue(Convert.ToInt32(args[0]));
 
 		public static bool EqualityOperator(object lhs, object rhs) => Equals(lhs, rhs);
 

@@ -18,12 +18,10 @@ namespace UnityEngine
 		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-		public Vector3 normalized { get { float m = magnitude; return m > 0 ? this / m : zero; } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
-		public static Vector3 operator /(Vector3 a, float f) => new Vector3(a.x / f, a.y / f, a.z / f);
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static float Angle(Vector3 a, Vector3 b)
@@ -77,15 +75,14 @@ namespace UnityEngine
 	{
 		public static System.Random source = new System.Random();
 		public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
-		public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
 	}
 
-	public enum KeyCode { None, Return, Space, Escape }
-	public enum WrapMode { Default, Once, Loop }
-	public enum TextAnchor { UpperLeft, MiddleCenter }
-	public enum RuntimePlatform { WindowsPlayer, WindowsEditor, OSXPlayer, LinuxPlayer }
+	public enum KeyCode { Return, Space, Escape }
+	public enum WrapMode { Default, Loop }
+	public enum TextAnchor { MiddleCenter }
+	public enum RuntimePlatform { WindowsPlayer, WindowsEditor, LinuxPlayer }
 	public enum SystemLanguage { English, German }
-	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, CollidedBelow = 4 }
+	[Flags] public enum CollisionFlags { None = 0, CollidedBelow = 4 }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
