@@ -1215,7 +1215,7 @@ public class Organisation : MonoBehaviour {
 				i = i + (Store_src.wo.z + "\r");
 				i = i + (Store_src.cocosCount + "\r");
 				i = i + (Store_src.energyCount + "\r");
-				i = i + (Store_src.timeCount + "\r");
+				i = i + ((int)(Store_src.timeCount + Time.timeSinceLevelLoad) + "\r");
 				i = i + (Store_src.actArea + "\r");
 				i = i + (Store_src.openDoors + "\r");
 				// Ten \r-separated values in the order that OpenFileAndPlay reads back.

@@ -15,6 +15,7 @@ for (int count = 0; count <= 6; count++) { ((TextMesh)(GameObject.Find("Textfeld
 for (int count = 7; count <= 49; count++) { ((TextMesh)(GameObject.Find("Textfeld"+count).GetComponent(typeof(TextMesh)))).text = String.Empty; }
 		
 		emptyInfostone();
+		moveGull();
 		
 		if (Store_src.openDoors >= 1) {
 			GameObject gameObj1 = GameObject.Find("Stamm01");

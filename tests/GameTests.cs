@@ -21,6 +21,7 @@ public class GameTests : GameTest
 		Assert.Equal((4, 2), (Store_src.cocosCount, Store_src.energyCount));
 		Assert.Equal(Words.Take(7), Enumerable.Range(0, 7).Select(i => Text("Textfeld" + i)));
 		Assert.Equal("", Text("Textfeld7"));
+		Assert.Equal((WrapMode.Loop, "GULL"), (Object("GULL").animation.wrapMode, Playing("GULL")));
 	}
 
 	[Fact]
@@ -212,17 +213,25 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void GliderTakesControlLiftsInTheThermalAndReleasesOnSpace()
+	public void GliderLandsOutsideTheThermalAndRisesInsideItUntilSpace()
 	{
 		Play();
+		var player = Object("First Person Controller").transform;
 		var motor = (CharacterMotor)Object("First Person Controller").GetComponent(typeof(CharacterMotor));
-		Do("move 800 100 1000", "enter Glider");
-		Assert.Equal(Object("First Person Controller").transform, Object("Glider").transform.parent);
+		Do("move 600 100 600", "enter Glider");
+		Assert.Equal(player, Object("Glider").transform.parent);
 		Assert.False(motor.canControl);
 		Do("show");
 		Assert.Equal(lang_src.gliderLoesen, Gameflow.debuginfo);
-		Do("wait 0.5");
-		Assert.True(Object("First Person Controller").transform.position.y > 100);
+		Do("wait 3");
+		Assert.True(motor.canControl);
+		Assert.Null(Object("Glider").transform.parent);
+		Assert.Equal((lang_src.einfuehrungEnde, 100f), (Gameflow.debuginfo, MathF.Round(player.position.y)));
+
+		Do("move 800 100 1000", "enter Glider", "wait 3");
+		Assert.Equal(player, Object("Glider").transform.parent);
+		Assert.False(motor.canControl);
+		Assert.True(player.position.y > 130);
 		Do("key Space");
 		Assert.True(motor.canControl);
 		Assert.Null(Object("Glider").transform.parent);
@@ -264,7 +273,7 @@ public class GameTests : GameTest
 	{
 		string data = Play("8\r308\r52\r349.5\r6\r3\r120\r0\r1\r0");
 		Assert.Equal("Stamm01", Playing("Stamm01"));
-		Do("move 365 52 430", "show");
+		Do("wait 30", "move 365 52 430", "show");
 		Answer("falsch");
 		int missed = Store_src.actVocInt;
 		Do("click Overview");
@@ -273,7 +282,7 @@ public class GameTests : GameTest
 		Assert.Equal(50, rows.Length);
 		Assert.EndsWith("\t1", rows[missed]);
 		var progress = File.ReadAllText(Path.Combine(data, "Prefs", "Tiere.txt")).TrimEnd().Split('\r');
-		Assert.Equal(new[] { "8", "365", "52", "430", "5", "3", "120", "12", "1", "0" }, progress);
+		Assert.Equal(new[] { "8", "365", "52", "430", "5", "3", "150", "12", "1", "0" }, progress);
 
 		Do("click Tiere", "show");
 		Assert.Equal(new Vector3(365, 52, 430), Object("First Person Controller").transform.position);
@@ -298,7 +307,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void SetLernweltLoadsPrefsFromDocumentsAndLoopsGullAndGhosts()
+	public void SetLernweltLoadsPrefsFromDocumentsAndLoopsGhosts()
 	{
 		Play();
 		string prefs = Path.Combine(Home, "Documents", "Documents", "VocworldData", "Prefs");
@@ -307,9 +316,7 @@ public class GameTests : GameTest
 		Store_src.titelDerUebung = "Tiere.txt";
 		SetLernwelt.loadPrefs();
 		Assert.Equal((9, 1.5f, 4, 5, 2, 1), (Store_src.endOfVocables, Store_src.wo.x, Store_src.cocosCount, Store_src.energyCount, Store_src.openDoors, Store_src.finishedGames));
-		SetLernwelt.moveGull();
 		SetLernwelt.moveGhosts();
-		Assert.Equal((WrapMode.Loop, "GULL"), (Object("GULL").animation.wrapMode, Playing("GULL")));
 		Assert.All(Enumerable.Range(1, 8), i => Assert.Equal(WrapMode.Loop, Object("Ghost0" + i).animation.wrapMode));
 	}
 }

@@ -101,6 +101,7 @@ namespace Player
 		{
 			var player = GameObject.Find("First Person Controller");
 			string name = string.Join(" ", words.Skip(1));
+			var target = GameObject.Find(name);
 			switch (words[0])
 			{
 				case "move":
@@ -108,11 +109,11 @@ namespace Player
 					return true;
 				case "enter":
 				case "exit":
-					Engine.Send(GameObject.Find(name), words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player.GetComponent<Collider>());
+					if (target == null) return false;
+					Engine.Send(target, words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player.GetComponent<Collider>());
 					return true;
 				case "hit":
 					var coconut = Engine.Objects.LastOrDefault(g => g.name == "coconut");
-					var target = GameObject.Find(name);
 					if (coconut == null || target == null) return false;
 					var trigger = target.GetComponent<Collider>();
 					if (trigger != null && trigger.isTrigger) Engine.Send(target, "OnTriggerEnter", coconut.GetComponent<Collider>());

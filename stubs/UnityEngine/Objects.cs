@@ -194,12 +194,16 @@ namespace UnityEngine
 	public class CharacterController : Collider
 	{
 		public bool isGrounded;
-		/// <summary>No terrain: a downward motion meets the ground where the object stands.</summary>
+		float? ground;
+		/// <summary>No terrain: the ground is flat at the height where the controller stood at its first Move; a
+		/// motion that reaches it stops there.</summary>
 		public CollisionFlags Move(Vector3 motion)
 		{
-			isGrounded = motion.y < 0;
-			if (isGrounded) motion.y = 0;
-			transform.position = transform.position + motion;
+			ground ??= transform.position.y;
+			Vector3 position = transform.position + motion;
+			isGrounded = position.y <= ground;
+			if (isGrounded) position.y = ground.Value;
+			transform.position = position;
 			return isGrounded ? CollisionFlags.CollidedBelow : CollisionFlags.None;
 		}
 	}
