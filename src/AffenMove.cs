@@ -76,13 +76,13 @@ public class AffenMove : MonoBehaviour
 								moveDirection = new Vector3 (0, 0, zAxis);
 								moveDirection = transform.TransformDirection (moveDirection);
 								moveDirection *= speed;
-								// Arrival test compares 10-unit grid cells of x and y, e.g.
-								// startPunkt (485.5, 13) falls in cell (48, 1).
+								// Arrival test compares 10-unit grid cells of x and z, e.g.
+								// startPunkt (485.5, 13, 348) falls in cell (48, 34).
 								int zielX = ((int)(Mathf.Floor (startPunkt.x)/10));
-								int zielY = ((int)(Mathf.Floor (startPunkt.y)/10));
+								int zielZ = ((int)(Mathf.Floor (startPunkt.z)/10));
 								int ownX = ((int)(Mathf.Floor (transform.position.x)/10));
-								int ownY = ((int)(Mathf.Floor (transform.position.y)/10));
-								if (toMe == false && zielX == ownX && zielY == ownY) {
+								int ownZ = ((int)(Mathf.Floor (transform.position.z)/10));
+								if (toMe == false && zielX == ownX && zielZ == ownZ) {
 										zAxis = 0;
 										Destroy (gameObject, 1);
 								}

@@ -5,7 +5,7 @@ public class CoconutTidy : MonoBehaviour
 {
 			public int hitCount;
 			public AudioClip hitSound;
-			public int timer = 0;
+			public float timer = 0;
 			public bool firstHit;
 	
 			void Start ()
@@ -30,7 +30,7 @@ public class CoconutTidy : MonoBehaviour
 			{
 
 						if (firstHit)
-								timer += (int)Time.deltaTime;
+								timer += Time.deltaTime;
 						
 				
 			}

@@ -127,12 +127,12 @@ public class Organisation : MonoBehaviour {
 		ImportLanguageData();
 		
 		// maxTest is never stored as 0 by the buttons, so 0 means nothing saved and the defaults
-		// stay; maxEnergy is restored together with it.
+		// stay; maxEnergy may be stored as 0, so its default stays only while it is not saved.
 		if (PlayerPrefs.GetInt("maxTest") != 0){
 			Store_src.maxTestTries = PlayerPrefs.GetInt("maxTest");
-			Store_src.maxEnergyCount = PlayerPrefs.GetInt("maxEnergy");
 			
 		}
+		Store_src.maxEnergyCount = PlayerPrefs.GetInt("maxEnergy", Store_src.maxEnergyCount);
 	}
 	
 
@@ -515,7 +515,7 @@ public class Organisation : MonoBehaviour {
 								i = false;
 							// Shows at most 21 text files and hides Unity's output_log.txt; the
 							// extension and separators are removed for the button label.
-							if ( x <= 20 && i == true && fileName.Contains(".txt") && fileName != "output_log.txt") {
+							if ( x <= 20 && i == true && fileName.Contains(".txt") && fileName != "" + Store_src.pathChar + "output_log.txt") {
 								string n = fileName.Replace(".txt", String.Empty);
 								n = n.Replace("/", String.Empty);
 								n = n.Replace("\\", String.Empty);
@@ -674,9 +674,9 @@ public class Organisation : MonoBehaviour {
 								
 										if (parts[0] != String.Empty || parts[0] != " "){
 											Store_src.editA[z] = parts[0];
-											// Every non-empty line must have a tab; the third
-											// column, if present, is the group, otherwise group 0.
-											Store_src.editB[z] = parts[1].Replace("\r", String.Empty);
+											// A line without a tab gets an empty second column; the
+											// third column, if present, is the group, otherwise group 0.
+											Store_src.editB[z] = parts.GetLength(0) > 1 ? parts[1].Replace("\r", String.Empty) : String.Empty;
 								
 											if (parts.GetLength(0) > 2){
 												Store_src.editC[z] = parts[2].Replace("\r", String.Empty);
@@ -854,9 +854,9 @@ public class Organisation : MonoBehaviour {
 				if (!String.IsNullOrEmpty(line) && z < 50){
 					parts = line.Split("\t"[0]);
 					
-					// Unlike the editor, only a truly empty first column skips a line; a single
-					// space counts as a word.
-					if (parts[0] != String.Empty ){
+					// Unlike the editor, only a truly empty first column or a missing tab skips a
+					// line; a single space counts as a word.
+					if (parts[0] != String.Empty && parts.GetLength(0) > 1){
 						Store_src.editA[z] = parts[0];
 						Store_src.editB[z] = parts[1].Replace("\r", String.Empty);
 
@@ -866,9 +866,6 @@ public class Organisation : MonoBehaviour {
 						
 						z++;
 					}
-					else{
-						z--;
-					}					
 					if (!File.Exists(Store_src.fileDataPath + Store_src.pathChar + "Prefs" + Store_src.titelDerUebung)){
 						Store_src.endOfVocables = z;
 					}

@@ -176,7 +176,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Copies a word the player got wrong into the review slots at the end of the list. editA and
+    /// Copies the words the player got wrong into the review slots at the end of the list. editA and
     /// editB are written at the same index, so a copied word keeps its matching entry. editC is
     /// read as one marker per entry, and a value above zero means the entry is marked.
     /// </summary>
@@ -219,9 +219,9 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             count = area * 7 + 1;
         }
 
-        // Only the first branch whose test holds runs, so at most one word is copied per call. The
-        // test on count keeps the target slot above the words in use, so a copy never overwrites a
-        // word that is still part of the list. If s is empty, nothing is copied.
+        // Every branch whose test holds runs, so each marked word gets its own slot. The test on
+        // count keeps the target slot above the words in use, so a copy never overwrites a word
+        // that is still part of the list. If s is empty, nothing is copied.
         if (s.length > 0 && count < 49)
         {
             {
@@ -231,7 +231,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                 Store_src.editB[49] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[0])))]);
             }
         }
-        else
         {
             // Each deeper branch pairs the k-th marked index with slot 49 - k and needs count
             // below that slot. For example, the second marked word (k = 1) targets slot 48 and
@@ -243,7 +242,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                     Store_src.editB[48] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[1])))]);
                 }
             }
-            else
             {
                 if (s.length > 2 && count < 47)
                 {
@@ -252,7 +250,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                         Store_src.editB[47] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[2])))]);
                     }
                 }
-                else
                 {
                     if (s.length > 3 && count < 46)
                     {
@@ -261,7 +258,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                             Store_src.editB[46] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[3])))]);
                         }
                     }
-                    else
                     {
                         if (s.length > 4 && count < 45)
                         {
@@ -270,7 +266,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                 Store_src.editB[45] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[4])))]);
                             }
                         }
-                        else
                         {
                             if (s.length > 5 && count < 44)
                             {
@@ -279,7 +274,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                     Store_src.editB[44] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[5])))]);
                                 }
                             }
-                            else
                             {
                                 if (s.length > 6 && count < 43)
                                 {
@@ -288,7 +282,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                         Store_src.editB[43] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[6])))]);
                                     }
                                 }
-                                else
                                 {
                                     if (s.length > 7 && count < 42)
                                     {
@@ -297,7 +290,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                             Store_src.editB[42] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[7])))]);
                                         }
                                     }
-                                    else
                                     {
                                         if (s.length > 8 && count < 41)
                                         {
@@ -306,7 +298,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                 Store_src.editB[41] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[8])))]);
                                             }
                                         }
-                                        else
                                         {
                                             if (s.length > 9 && count < 40)
                                             {
@@ -315,7 +306,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                     Store_src.editB[40] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[9])))]);
                                                 }
                                             }
-                                            else
                                             {
                                                 if (s.length > 10 && count < 39)
                                                 {
@@ -324,7 +314,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                         Store_src.editB[39] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[10])))]);
                                                     }
                                                 }
-                                                else
                                                 {
                                                     if (s.length > 11 && count < 38)
                                                     {
@@ -333,7 +322,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                             Store_src.editB[38] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[11])))]);
                                                         }
                                                     }
-                                                    else
                                                     {
                                                         if (s.length > 12 && count < 37)
                                                         {
@@ -342,7 +330,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                 Store_src.editB[37] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[12])))]);
                                                             }
                                                         }
-                                                        else
                                                         {
                                                             if (s.length > 13 && count < 36)
                                                             {
@@ -351,7 +338,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                     Store_src.editB[36] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[13])))]);
                                                                 }
                                                             }
-                                                            else
                                                             {
                                                                 if (s.length > 14 && count < 35)
                                                                 {
@@ -360,7 +346,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                         Store_src.editB[35] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[14])))]);
                                                                     }
                                                                 }
-                                                                else
                                                                 {
                                                                     if (s.length > 15 && count < 34)
                                                                     {
@@ -369,7 +354,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                             Store_src.editB[34] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[15])))]);
                                                                         }
                                                                     }
-                                                                    else
                                                                     {
                                                                         if (s.length > 16 && count < 33)
                                                                         {
@@ -378,7 +362,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                                 Store_src.editB[33] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[16])))]);
                                                                             }
                                                                         }
-                                                                        else
                                                                         {
                                                                             if (s.length > 17 && count < 32)
                                                                             {
@@ -387,7 +370,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                                     Store_src.editB[32] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[17])))]);
                                                                                 }
                                                                             }
-                                                                            else
                                                                             {
                                                                                 if (s.length > 18 && count < 31)
                                                                                 {
@@ -396,7 +378,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                                         Store_src.editB[31] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[18])))]);
                                                                                     }
                                                                                 }
-                                                                                else
                                                                                 {
                                                                                     if (s.length > 19 && count < 30)
                                                                                     {
@@ -405,7 +386,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                                             Store_src.editB[30] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[19])))]);
                                                                                         }
                                                                                     }
-                                                                                    else
                                                                                     {
                                                                                         if (s.length > 20 && count < 29)
                                                                                         {
@@ -414,7 +394,6 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                                                 Store_src.editB[29] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[20])))]);
                                                                                             }
                                                                                         }
-                                                                                        else
                                                                                         {
                                                                                             // The deepest branch targets slot 28, which is the
                                                                                             // start of section 5. Past this branch nothing is

@@ -259,9 +259,10 @@ public class WebDatabase : MonoBehaviour {
 					if(GUI.Button (new Rect (50, a*26,400,30), (String) x))
 					{
 					StartCoroutine(GetFileFromDatabase((String) x));
-					// Closing the window clears wwwOverview. The coroutine already holds its own
-					// copy of the title.
+					// Closing the window clears wwwOverview, so the loop stops here. The coroutine
+					// already holds its own copy of the title.
 					WebDatabase.wwwOff();
+					break;
 					}
 					if(GUI.Button (new Rect (452, a*26,120,30),lang_src.buRateEx))
 					{
@@ -392,20 +393,22 @@ public class WebDatabase : MonoBehaviour {
 		foreach (var line in lines)	////Die Lines der TXT-Datei abarbeiten
 		{
 			var lineContents = line.Split("\t"[0]);
-			if(lineContents[0] != "")
+			if(lineContents[0] != "" && lineContents.Length > 1)
 			{
 				if(!breaker)
 				{
 					lang1[vozCount] = lineContents[0];
 					lang2[vozCount] = lineContents[1];
 				}
-				// testn is never reset, so it counts every repeated first-column word seen so far
-				// in the file, not the repeats of this one word.
+				// testn counts the repeats of the lines in a row and is reset by a line that repeats
+				// no earlier word, so only a run of repeats, such as the padding, trips the breaker.
+				var repeats = testn;
 				for(var n = 0 ; n < vozCount ; ++n) //Check_Doublevalues
 				{
 					if((string) lang1[n] == lineContents[0]) testn +=1; //Doppelter Eintrag ist entdeckt?
 					//Falls ja, merken!
 				}
+				if(testn == repeats) testn = 0;
 				//Überflüssige (doppelte Einträge entfernen!)
 				if(testn >= 3) 
 				{

@@ -5,7 +5,7 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
-[UnityEngine.RequireComponent(typeof(UnityEngine.GameObject))]
+[UnityEngine.RequireComponent(typeof(UnityEngine.AudioSource))]
 public class srcAudioLoad : UnityEngine.MonoBehaviour
 {
     #pragma warning disable

@@ -17,6 +17,7 @@ public class srcFlipper : UnityEngine.MonoBehaviour
     private bool playInitialized;
     private int startPoints;
     private bool bigView;
+    private bool gameOver;
     private UnityEngine.Animation anim;
     #pragma warning restore
 
@@ -110,10 +111,11 @@ public class srcFlipper : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         bool condition = true;
-        // Fires once when five throws have been used; setting "x" stops it from starting the
-        // coroutine again.
-        if (this.gamePlays == condition && Store_src.cocosThrowCount >= this.startPoints + 5 && contentHUD != "x")
+        // Fires once when five throws have been used; gameOver stops it from starting the
+        // coroutine again, even when OnGUI has already shown "x".
+        if (this.gamePlays == condition && Store_src.cocosThrowCount >= this.startPoints + 5 && !gameOver)
         {
+            gameOver = true;
             contentHUD = "x";
             StartCoroutine(this.CloseFlipperForever());
         }

@@ -13,6 +13,7 @@ public class srcGamesRinnen : UnityEngine.MonoBehaviour
     private bool playInitialized;
     private int startPoints;
     private bool bigView;
+    private bool gameOver;
     #pragma warning restore
 
     public srcGamesRinnen()
@@ -89,10 +90,11 @@ public class srcGamesRinnen : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // Runs without checking playingGame, so throws made elsewhere after the first entry still
-        // count toward the five.
-        if (Store_src.cocosThrowCount >= this.startPoints + 5 && contentHUD != "x")
+        // Counts only while the player is in this game's zone; gameOver makes it fire once, even
+        // when OnGUI has already shown "x".
+        if (bigView && Store_src.cocosThrowCount >= this.startPoints + 5 && !gameOver)
         {
+            gameOver = true;
             contentHUD = "x";
             Gameflow.setInfofield(string.Empty);
             StartCoroutine(this.CloseFlipperForever());

@@ -12,6 +12,7 @@ public class srcGamesWindrad : UnityEngine.MonoBehaviour
     private bool playInitialized;
     private int startPoints;
     private bool bigView;
+    private bool gameOver;
     private UnityEngine.Animation anim;
     public bool windradPlays;
     #pragma warning restore
@@ -50,6 +51,7 @@ public class srcGamesWindrad : UnityEngine.MonoBehaviour
         if (windradPlays == condition && contentHUD != "x" && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
         {
             bigView = false;
+            windradPlays = false;
             Store_src.playingGame = false;
             // The wait is the clip length minus twice the normalized time; with a 4-second clip at
             // normalized time 0.5 it waits 3 seconds.
@@ -102,8 +104,9 @@ public class srcGamesWindrad : UnityEngine.MonoBehaviour
         bool condition = true;
         // After the fifth throw the game is marked finished at once, and the rotation stops two
         // seconds later.
-        if (windradPlays == condition && Store_src.cocosThrowCount >= startPoints + 5 && contentHUD != "x")
+        if (windradPlays == condition && Store_src.cocosThrowCount >= startPoints + 5 && !gameOver)
         {
+            gameOver = true;
             contentHUD = "x";
             Store_src.playingGame = false;
             Store_src.finishedGames = Store_src.openDoors;

@@ -44,13 +44,14 @@ public class srcGhost : UnityEngine.MonoBehaviour
         UnityEngine.ContactPoint contact;
         UnityEngine.Quaternion rotation;
         UnityEngine.Vector3 pos;
+        UnityEngine.Transform explosion;
         // Uses the first contact point; the explosion is rotated so its down axis follows the
         // contact normal.
         contact = theObject.contacts[0];
         rotation = UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.down, contact.normal);
         pos = contact.point;
-        UnityEngine.Object.Instantiate(this.explosionPrefab, pos, rotation);
-        this.explosionPrefab.particleEmitter.Emit(1);
+        explosion = (UnityEngine.Transform) UnityEngine.Object.Instantiate(this.explosionPrefab, pos, rotation);
+        explosion.particleEmitter.Emit(1);
     }
 
     public virtual void Main()

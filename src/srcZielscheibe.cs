@@ -60,6 +60,7 @@ public class srcZielscheibe : UnityEngine.MonoBehaviour
             this.audio.PlayOneShot(this.resetSound);
             this.targetParent.animation.Play("Zreset");
             beenHit = false;
+            timer = 0;
         }
     }
 

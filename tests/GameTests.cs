@@ -130,6 +130,9 @@ public class GameTests : GameTest
 		Assert.Equal("Zdown", Playing("Textfeld1"));
 		Do("wait 3.1");
 		Assert.Equal("Zreset", Playing("Textfeld1"));
+		Store_src.actVoc = Text("Textfeld1");
+		Do("wait 1", "button Fire1", "hit Textfeld1", "wait 1");
+		Assert.Equal("Zdown", Playing("Textfeld1"));
 		Do("button Fire1", "hit Textfeld2");
 		Assert.Contains(Engine.Objects, g => g.name == "explosion(Clone)");
 		Do("wait 1", "button Fire1", "hit Schildkroete");
@@ -151,7 +154,10 @@ public class GameTests : GameTest
 		Assert.Equal("FlipperClose", Playing("Flipper"));
 		Assert.False(Store_src.playingGame);
 		Do("enter Flipper");
-		for (int i = 0; i < 4; i++) Do("wait 1", "button Fire1");
+		for (int i = 0; i < 3; i++) Do("wait 1", "button Fire1");
+		// The fifth throw is counted after the flipper's Update, so its OnGUI sees it first.
+		Store_src.cocosThrowCount++;
+		((srcFlipper)Object("Flipper").GetComponent(typeof(srcFlipper))).OnGUI();
 		Do("wait 7.1");
 		Assert.Equal(("FlipperClose", 1, false), (Playing("Flipper"), Store_src.finishedGames, Store_src.playingGame));
 		Do("enter Flipper");
@@ -168,12 +174,15 @@ public class GameTests : GameTest
 		Assert.Equal(13, Store_src.cocosCount);
 		Do("exit Windrad", "wait 1");
 		Assert.Null(Playing("Windrad Rotor"));
+		Do("enter Windrad");
+		Assert.Equal("WindradRotation", Playing("Windrad Rotor"));
 	}
 
 	[Fact]
 	public void ChannelGameEndsFiveThrowsAfterEntering()
 	{
 		Play("8\r308\r52\r349.5\r10\r2\r0\r0\r1\r0");
+		for (int i = 0; i < 5; i++) Do("wait 1", "button Fire1");
 		Do("move 500 52 300", "enter Rinnen");
 		Assert.Equal(lang_src.infoRinnen, Gameflow.debuginfo);
 		for (int i = 0; i < 5; i++) Do("wait 1", "button Fire1");
@@ -210,6 +219,9 @@ public class GameTests : GameTest
 		Do("button Fire1", "hit racoon");
 		Assert.Equal(12, Store_src.cocosCount);
 		Assert.False(((AffenMove)Object("racoon").GetComponent(typeof(AffenMove))).toMe);
+		Object("racoon").transform.position = AffenMove.startPunkt + new Vector3(0, 0, 200);
+		Do("wait 1.5");
+		Assert.NotNull(Object("racoon"));
 	}
 
 	[Fact]
@@ -360,7 +372,7 @@ public class GameRuleTests : GameTest
 	}
 
 	[Fact]
-	public void WrongWordsAreCopiedIntoTheLastFreeReviewSlot()
+	public void WrongWordsAreCopiedIntoTheFreeReviewSlots()
 	{
 		for (int i = 0; i < 50; i++) { Store_src.editA[i] = "a" + i; Store_src.editB[i] = "b" + i; Store_src.editC[i] = 0; }
 		Store_src.editC[5] = "2";
@@ -368,7 +380,7 @@ public class GameRuleTests : GameTest
 		Store_src.actArea = 32;
 		Store_src.endOfVocables = 8;
 		Vocabulary.setWrongVocabulary();
-		Assert.Equal(("a5", "b5", "a48"), ((string)Store_src.editA[49], (string)Store_src.editB[49], (string)Store_src.editA[48]));
+		Assert.Equal(("a5", "b5", "a9"), ((string)Store_src.editA[49], (string)Store_src.editB[49], (string)Store_src.editA[48]));
 
 		Store_src.editA[49] = "a49";
 		Store_src.endOfVocables = 48;

@@ -24,7 +24,7 @@ public class MenuTests : GameTest
 	public void OpenFileImportsAWordListIntoTheEditor()
 	{
 		data = StartWithDataFolder();
-		File.WriteAllText(Path.Combine(Home, "animals.txt"), "Haus\thouse\r\nBaum\ttree\r\n");
+		File.WriteAllText(Path.Combine(Home, "animals.txt"), "Haus\thouse\r\nBaum\ttree\r\nNotiz\r\n");
 		Do("click Open File");
 		Assert.Contains("window: Open a file: " + Home, Do("show"));
 		Do("click animals.txt");
@@ -32,6 +32,7 @@ public class MenuTests : GameTest
 		Assert.Contains("textfield 5: animals", editor);
 		Assert.Contains("textfield 6: Haus", editor);
 		Assert.Contains("textfield 9: tree", editor);
+		Assert.Contains("textfield 10: Notiz", editor);
 	}
 
 	[Fact]
@@ -180,6 +181,11 @@ public class MenuRuleTests : GameTest
 		var rows = File.ReadAllText(Path.Combine(data, "Three.txt")).TrimEnd().Split('\r');
 		Assert.Equal(50, rows.Length);
 		Assert.All(rows.Select((r, i) => (r, i)), x => Assert.Equal("abc"[x.i % 3] + "\t" + (x.i % 3 + 1) + "\t0", x.r));
+
+		File.WriteAllText(Path.Combine(data, "Gaps.txt"), "a\t1\n\tx\nb\t2\nnote\nc\t3\n");
+		Organisation.fileContents = File.ReadAllText(Path.Combine(data, "Gaps.txt"));
+		menu.ImportAndParseDataFromDirectory("/Gaps.txt");
+		Assert.Equal(File.ReadAllText(Path.Combine(data, "Three.txt")), File.ReadAllText(Path.Combine(data, "Gaps.txt")));
 	}
 
 	[Fact]

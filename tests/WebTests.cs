@@ -108,7 +108,7 @@ public class WebTests : GameTest
 		Assert.True(File.Exists(Path.Combine(web, "vocfiles", "EN-DE-A1-Animals.txt.rated")));
 		Assert.True(File.Exists(Path.Combine(web, "vocfiles", "EN-DE-A1-Animals.txt.reported")));
 
-		Do("click EN-DE-A1-Animals");
+		Assert.DoesNotContain("exception", Do("click EN-DE-A1-Animals"));
 		string editor = Do("show");
 		Assert.Contains("textfield 1: A1-Animals.txt", editor);
 		Assert.Contains("textfield 2: cat", editor);
@@ -177,6 +177,8 @@ public class WebRuleTests : GameTest
 		Assert.Equal("a\t1\rb\t2\rc\t3\r", WebDatabase.PrepareToSendFile("/Pad.txt"));
 		File.WriteAllText(Path.Combine(data, "Pairs.txt"), "x\ty\n \tz\n");
 		Assert.Equal("x\ty\r \tz\r", WebDatabase.PrepareToSendFile("/Pairs.txt"));
+		File.WriteAllText(Path.Combine(data, "Apart.txt"), "a\t1\rb\t2\ra\t1\rnote\rc\t3\rb\t2\rd\t4\ra\t1\re\t5\r");
+		Assert.Equal("a\t1\rb\t2\ra\t1\rc\t3\rb\t2\rd\t4\ra\t1\re\t5\r", WebDatabase.PrepareToSendFile("/Apart.txt"));
 	}
 
 	[Fact]

@@ -92,7 +92,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
 		public static void SetFloat(string key, float value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
 		public static void SetString(string key, string value) => Values[key] = value;
-		public static int GetInt(string key) => Values.TryGetValue(key, out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : 0;
+		public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
 		public static float GetFloat(string key) => Values.TryGetValue(key, out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0;
 		public static string GetString(string key) => Values.TryGetValue(key, out var v) ? v : "";
 	}

@@ -26,7 +26,7 @@ namespace UnityScript.Lang
 				items[index] = value;
 			}
 		}
-		public IEnumerator GetEnumerator() => items.ToList().GetEnumerator();
+		public IEnumerator GetEnumerator() => items.GetEnumerator();
 	}
 
 	public static class UnityBuiltins
