@@ -216,10 +216,10 @@ public class GameTests : GameTest
 	{
 		Play("8\r308\r52\r349.5\r12\r2\r0\r0\r0\r0");
 		while (Object("racoon") == null) Do("move 480 52 560", "wait 1");
+		Object("racoon").transform.position = AffenMove.startPunkt + new Vector3(0, 0, 200);
 		Do("button Fire1", "hit racoon");
 		Assert.Equal(12, Store_src.cocosCount);
 		Assert.False(((AffenMove)Object("racoon").GetComponent(typeof(AffenMove))).toMe);
-		Object("racoon").transform.position = AffenMove.startPunkt + new Vector3(0, 0, 200);
 		Do("wait 1.5");
 		Assert.NotNull(Object("racoon"));
 	}
