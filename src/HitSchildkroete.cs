@@ -10,7 +10,7 @@
     {
         // Only an object named exactly "coconut" triggers the animation; clones named
         // "coconut(Clone)" do not match.
-        if (((UnityEngine.Object)theObject.gameObject).name == "coconut") 
+        if (theObject.gameObject.name == "coconut") 
         {
             // Plays the default clip on the legacy Animation component of targetRoot.
             targetRoot.animation.Play();

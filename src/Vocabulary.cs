@@ -1,10 +1,6 @@
 [System.Serializable]
 public class Vocabulary : UnityEngine.MonoBehaviour
 {
-    public Vocabulary()
-    {
-    }
-
     public static  void  setTextmeshArea(int area)
     {
         bool gr = true;

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 [UnityEngine.RequireComponent(typeof(UnityEngine.AudioSource))]
 public class srcFlipper : UnityEngine.MonoBehaviour
 {
-    #pragma warning disable
     public UnityEngine.GUIStyle myLernweltGUI;
     public UnityEngine.GameObject targetRoot;
     public UnityEngine.AudioClip resetSound;
@@ -19,11 +16,6 @@ public class srcFlipper : UnityEngine.MonoBehaviour
     private bool bigView;
     private bool gameOver;
     private UnityEngine.Animation anim;
-    #pragma warning restore
-
-    public srcFlipper()
-    {
-    }
 
     /// <summary>
     /// Opens the flipper only when it is idle, not yet finished, a door is still open beyond the
@@ -31,7 +23,7 @@ public class srcFlipper : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (!this.gamePlays && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        if (!this.gamePlays && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && other.gameObject.name == "First Person Controller")
         {
             this.audio.PlayOneShot(this.resetSound);
             this.animation.Play("FlipperOpen");
@@ -51,10 +43,9 @@ public class srcFlipper : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerExit(UnityEngine.Collider other)
     {
-        bool condition = true;
         // Closes on exit only while the game is still running; after the fifth throw the closing
         // is left to CloseFlipperForever.
-        if (this.gamePlays == condition && contentHUD != "x" && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        if (this.gamePlays && contentHUD != "x" && other.gameObject.name == "First Person Controller")
         {
             this.audio.PlayOneShot(this.resetSound);
             this.animation.Play("FlipperClose");
@@ -71,49 +62,32 @@ public class srcFlipper : UnityEngine.MonoBehaviour
         {
             // Remaining throws are five minus the throws since start: at start 5, after three
             // throws 2, after five 0.
-            contentHUD = RuntimeServices.op_Addition(string.Empty, ((Store_src.cocosThrowCount - startPoints) * -1 + 5));
+            contentHUD = string.Empty + ((Store_src.cocosThrowCount - startPoints) * -1 + 5);
             // Zero or a negative count is shown as "x", which also marks the game as over for the
             // trigger checks.
             if (contentHUD == "0" || contentHUD.Contains("-"))
             {
                 contentHUD = "x";
             }
-            float num;
-            UnityEngine.Color color;
             // The label is drawn at half alpha and the alpha is set back to 1 afterwards so other
             // GUI drawing is not faded.
-            num = 0.5f;
-            color = UnityEngine.GUI.color;
-            color.a = num;
+            UnityEngine.Color color = UnityEngine.GUI.color;
+            color.a = 0.5f;
             UnityEngine.GUI.color = color;
             myLernweltGUI.fontSize = 60;
             myLernweltGUI.alignment = UnityEngine.TextAnchor.MiddleCenter;
-            float x;
-            float y;
-            int width;
-            int height;
-            UnityEngine.Rect rect;
-            x = UnityEngine.Screen.width / 2 - 420;
-            y = UnityEngine.Screen.height / 2;
-            width = 800;
-            height = 180;
-            rect = new UnityEngine.Rect(x, y, width, height);
-            UnityEngine.GUI.Label(rect, contentHUD, myLernweltGUI);
-            float num2;
-            UnityEngine.Color color2;
-            num2 = 1f;
-            color2 = UnityEngine.GUI.color;
-            color2.a = num2;
-            UnityEngine.GUI.color = color2;
+            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 420, UnityEngine.Screen.height / 2, 800, 180), contentHUD, myLernweltGUI);
+            color = UnityEngine.GUI.color;
+            color.a = 1f;
+            UnityEngine.GUI.color = color;
         }
     }
 
     public virtual void Update()
     {
-        bool condition = true;
         // Fires once when five throws have been used; gameOver stops it from starting the
         // coroutine again, even when OnGUI has already shown "x".
-        if (this.gamePlays == condition && Store_src.cocosThrowCount >= this.startPoints + 5 && !gameOver)
+        if (this.gamePlays && Store_src.cocosThrowCount >= this.startPoints + 5 && !gameOver)
         {
             gameOver = true;
             contentHUD = "x";

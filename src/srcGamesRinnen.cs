@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class srcGamesRinnen : UnityEngine.MonoBehaviour
 {
-    #pragma warning disable
     public UnityEngine.GUIStyle myLernweltGUI;
     public UnityEngine.GameObject targetRoot;
     public string contentHUD;
@@ -14,17 +11,12 @@ public class srcGamesRinnen : UnityEngine.MonoBehaviour
     private int startPoints;
     private bool bigView;
     private bool gameOver;
-    #pragma warning restore
-
-    public srcGamesRinnen()
-    {
-    }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // Uses the shared playingGame flag, so this game cannot start while any other mini-game is
         // running.
-        if (!Store_src.playingGame && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        if (!Store_src.playingGame && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && other.gameObject.name == "First Person Controller")
         {
             Store_src.playingGame = true;
             // The starting throw count is captured once, so re-entering does not reset the
@@ -41,8 +33,7 @@ public class srcGamesRinnen : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerExit(UnityEngine.Collider other)
     {
-        bool condition = true;
-        if (Store_src.playingGame == condition && contentHUD != "x" && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        if (Store_src.playingGame && contentHUD != "x" && other.gameObject.name == "First Person Controller")
         {
             bigView = false;
             Store_src.playingGame = false;
@@ -55,36 +46,20 @@ public class srcGamesRinnen : UnityEngine.MonoBehaviour
         if (bigView)
         {
             // Shows five minus throws since start; zero or below becomes "x" and ends the game.
-            contentHUD = RuntimeServices.op_Addition(string.Empty, ((Store_src.cocosThrowCount - startPoints) * -1 + 5));
+            contentHUD = string.Empty + ((Store_src.cocosThrowCount - startPoints) * -1 + 5);
             if (contentHUD == "0" || contentHUD.Contains("-"))
             {
                 contentHUD = "x";
             }
-            float num;
-            UnityEngine.Color color;
-            num = 0.5f;
-            color = UnityEngine.GUI.color;
-            color.a = num;
+            UnityEngine.Color color = UnityEngine.GUI.color;
+            color.a = 0.5f;
             UnityEngine.GUI.color = color;
             myLernweltGUI.fontSize = 60;
             myLernweltGUI.alignment = UnityEngine.TextAnchor.MiddleCenter;
-            float x;
-            float y;
-            int width;
-            int height;
-            UnityEngine.Rect rect;
-            x = UnityEngine.Screen.width / 2 - 420;
-            y = UnityEngine.Screen.height / 2;
-            width = 800;
-            height = 180;
-            rect = new UnityEngine.Rect(x, y, width, height);
-            UnityEngine.GUI.Label(rect, contentHUD, myLernweltGUI);
-            float num2;
-            UnityEngine.Color color2;
-            num2 = 1f;
-            color2 = UnityEngine.GUI.color;
-            color2.a = num2;
-            UnityEngine.GUI.color = color2;
+            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 420, UnityEngine.Screen.height / 2, 800, 180), contentHUD, myLernweltGUI);
+            color = UnityEngine.GUI.color;
+            color.a = 1f;
+            UnityEngine.GUI.color = color;
         }
     }
 

@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class srcGamesWindrad : UnityEngine.MonoBehaviour
 {
-    #pragma warning disable
     public UnityEngine.GUIStyle myLernweltGUI;
     private string contentHUD;
     private bool playInitialized;
@@ -15,17 +12,12 @@ public class srcGamesWindrad : UnityEngine.MonoBehaviour
     private bool gameOver;
     private UnityEngine.Animation anim;
     public bool windradPlays;
-    #pragma warning restore
-
-    public srcGamesWindrad()
-    {
-    }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // Starts only if the windmill is idle, not finished, a door remains open, and the player
         // entered.
-        if (!windradPlays && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        if (!windradPlays && contentHUD != "x" && Store_src.finishedGames < Store_src.openDoors && other.gameObject.name == "First Person Controller")
         {
             windradPlays = true;
             Store_src.playingGame = true;
@@ -47,8 +39,7 @@ public class srcGamesWindrad : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerExit(UnityEngine.Collider other)
     {
-        bool condition = true;
-        if (windradPlays == condition && contentHUD != "x" && ((UnityEngine.Object) other.gameObject).name == "First Person Controller")
+        if (windradPlays && contentHUD != "x" && other.gameObject.name == "First Person Controller")
         {
             bigView = false;
             windradPlays = false;
@@ -66,45 +57,28 @@ public class srcGamesWindrad : UnityEngine.MonoBehaviour
         if (bigView)
         {
             // Remaining throws are five minus those since start; zero or negative is shown as "x".
-            contentHUD = RuntimeServices.op_Addition(string.Empty, ((Store_src.cocosThrowCount - startPoints) * -1 + 5));
+            contentHUD = string.Empty + ((Store_src.cocosThrowCount - startPoints) * -1 + 5);
             if (contentHUD == "0" || contentHUD.Contains("-"))
             {
                 contentHUD = "x";
             }
-            float num;
-            UnityEngine.Color color;
-            num = 0.5f;
-            color = UnityEngine.GUI.color;
-            color.a = num;
+            UnityEngine.Color color = UnityEngine.GUI.color;
+            color.a = 0.5f;
             UnityEngine.GUI.color = color;
             myLernweltGUI.fontSize = 60;
             myLernweltGUI.alignment = UnityEngine.TextAnchor.MiddleCenter;
-            float x;
-            float y;
-            int width;
-            int height;
-            UnityEngine.Rect rect;
-            x = UnityEngine.Screen.width / 2 - 420;
-            y = UnityEngine.Screen.height / 2;
-            width = 800;
-            height = 180;
-            rect = new UnityEngine.Rect(x, y, width, height);
-            UnityEngine.GUI.Label(rect, contentHUD, myLernweltGUI);
-            float num2;
-            UnityEngine.Color color2;
-            num2 = 1f;
-            color2 = UnityEngine.GUI.color;
-            color2.a = num2;
-            UnityEngine.GUI.color = color2;
+            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 420, UnityEngine.Screen.height / 2, 800, 180), contentHUD, myLernweltGUI);
+            color = UnityEngine.GUI.color;
+            color.a = 1f;
+            UnityEngine.GUI.color = color;
         }
     }
 
     public virtual void Update()
     {
-        bool condition = true;
         // After the fifth throw the game is marked finished at once, and the rotation stops two
         // seconds later.
-        if (windradPlays == condition && Store_src.cocosThrowCount >= startPoints + 5 && !gameOver)
+        if (windradPlays && Store_src.cocosThrowCount >= startPoints + 5 && !gameOver)
         {
             gameOver = true;
             contentHUD = "x";

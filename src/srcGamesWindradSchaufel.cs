@@ -1,19 +1,11 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 [UnityEngine.RequireComponent(typeof(UnityEngine.AudioSource))]
 public class srcGamesWindradSchaufel : UnityEngine.MonoBehaviour
 {
-    #pragma warning disable
     public UnityEngine.GameObject targetRoot;
     public UnityEngine.AudioClip wowSound;
-    #pragma warning restore
-
-    public srcGamesWindradSchaufel()
-    {
-    }
 
     public virtual void OnCollisionEnter(UnityEngine.Collision theObject)
     {

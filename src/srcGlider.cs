@@ -1,30 +1,16 @@
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
-
 [System.Serializable]
 public class srcGlider : UnityEngine.MonoBehaviour
 {
-    #pragma warning disable
     [System.NonSerialized]
-    public static object FPCparent;
+    public static UnityEngine.GameObject FPCparent;
     [System.NonSerialized]
-    public static object Glider;
+    public static UnityEngine.GameObject Glider;
     [System.NonSerialized]
     public static bool withGlider;
     [System.NonSerialized]
     public static object FPSGliderOn;
-    private object characterMotorCanControl;
     [System.NonSerialized]
     public static bool jump;
-    #pragma warning restore
-
-    public srcGlider()
-    {
-    }
-
-    static srcGlider()
-    {
-    }
 
     /// <summary>
     /// Entering with the player attaches the glider to the player and takes movement control away
@@ -32,23 +18,17 @@ public class srcGlider : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (((UnityEngine.Object) other).name == "First Person Controller")
+        if (other.name == "First Person Controller")
         {
             FPCparent = UnityEngine.GameObject.Find("First Person Controller");
-            this.characterMotorCanControl = UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"CharacterMotor"}), "canControl");
             // canControl is switched off so the glider, not the character motor, moves the player.
-            RuntimeServices.SetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"CharacterMotor"}), "canControl", false);
-            RuntimeServices.SetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"FPSFly"}), "FPSwithGlider", true);
-            RuntimeServices.SetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"FPSFly"}), "countSinceStart", 0);
-            RuntimeServices.SetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"FPSFly"}), "grounded", false);
+            FPCparent.GetComponent<CharacterMotor>().canControl = false;
+            FPSFly.FPSwithGlider = true;
+            FPCparent.GetComponent<FPSFly>().countSinceStart = 0;
+            FPSFly.grounded = false;
             Glider = UnityEngine.GameObject.Find("Glider");
-            UnityEngine.Transform transform2;
-            object transform;
-            transform2 = other.transform;
-            transform = UnityRuntimeServices.GetProperty(Glider, "transform");
             // Parenting the glider to the player makes it follow the player until released.
-            RuntimeServices.SetProperty(transform, "parent", transform2);
-            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(Glider, "transform", transform)});
+            Glider.transform.parent = other.transform;
             withGlider = true;
             jump = false;
         }
@@ -68,12 +48,7 @@ public class srcGlider : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Space) && withGlider)
         {
             Glider = UnityEngine.GameObject.Find("Glider");
-            UnityEngine.Transform transform2;
-            object transform;
-            transform2 = null;
-            transform = UnityRuntimeServices.GetProperty(Glider, "transform");
-            RuntimeServices.SetProperty(transform, "parent", transform2);
-            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(Glider, "transform", transform)});
+            Glider.transform.parent = null;
             jump = true;
             withGlider = false;
             Gameflow.setInfofield(lang_src.einfuehrungEnde);
@@ -82,16 +57,15 @@ public class srcGlider : UnityEngine.MonoBehaviour
         // regains control, and destruction is scheduled again each frame.
         if (jump)
         {
-            UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(Glider, "transform"), "Translate", new object[]{-1 * UnityEngine.Time.deltaTime, -40 * UnityEngine.Time.deltaTime, -40 * UnityEngine.Time.deltaTime}, typeof(UnityEngine.MonoBehaviour));
+            Glider.transform.Translate(-1 * UnityEngine.Time.deltaTime, -40 * UnityEngine.Time.deltaTime, -40 * UnityEngine.Time.deltaTime);
             FPCparent = UnityEngine.GameObject.Find("First Person Controller");
-            this.characterMotorCanControl = UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"CharacterMotor"}), "canControl");
-            RuntimeServices.SetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"CharacterMotor"}), "canControl", true);
-            RuntimeServices.SetProperty(RuntimeServices.Invoke(FPCparent, "GetComponent", new object[]{"FPSFly"}), "FPSwithGlider", false);
+            FPCparent.GetComponent<CharacterMotor>().canControl = true;
+            FPSFly.FPSwithGlider = false;
             // Destroys the glider fifteen seconds after the call.
             this.Invoke("destroyGlider", 15);
         }
         // Destroys the glider once the tracked y value is 6 or less.
-        if (!(Store_src.wo.y > 6))
+        if (Store_src.wo.y <= 6)
         {
             this.destroyGlider();
         }
