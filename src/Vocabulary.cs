@@ -20,11 +20,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
                 // The entry at the same index in editA is the text for this field, so display
                 // slots and list entries must stay aligned one to one.
-                object x = Store_src.editA[a];
-                // Entries that are not strings are converted first, so formatText always gets a
-                // string.
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText01").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -46,9 +42,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {for(a = 7; a <= 13; a++)
             {
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
-                object x = Store_src.editA[a];
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText02").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -67,9 +61,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {for(a = 14; a <= 20; a++)
             {
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
-                object x = Store_src.editA[a];
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText03").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -90,9 +82,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {for(a = 21; a <= 27; a++)
             {
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
-                object x = Store_src.editA[a];
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText04").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -111,9 +101,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {for(a = 28; a <= 34; a++)
             {
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
-                object x = Store_src.editA[a];
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText05").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -132,9 +120,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {for(a = 35; a <= 41; a++)
             {
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
-                object x = Store_src.editA[a];
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText06").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -154,9 +140,7 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {for(a = 42; a <= 49; a++)
             {
                 UnityEngine.TextMesh t = ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find(("Textfeld" + a)).GetComponent(typeof(UnityEngine.TextMesh))));
-                object x = Store_src.editA[a];
-                if(!(x is string)) x = Boo.Lang.Runtime.RuntimeServices.Coerce(x, typeof(string));
-                t.text = TextManipulation.formatText(((string)(x)));
+                t.text = TextManipulation.formatText((string)Store_src.editA[a]);
             }}
             ((UnityEngine.TextMesh)(UnityEngine.GameObject.Find("InfostoneText07").GetComponent(typeof(UnityEngine.TextMesh)))).text = "";
         }
@@ -190,13 +174,11 @@ public class Vocabulary : UnityEngine.MonoBehaviour
         // copied there can be collected again.
         for (int i = 0; i < 50; i++)
         {
-            // parseInt is called through the runtime's dynamic invoke and its result is unboxed,
-            // so editC may hold strings or numbers.
-            int randomNumber = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityScript.Lang.UnityBuiltins), "parseInt", new object[] {
-                        Store_src.editC[i]}, typeof(UnityEngine.MonoBehaviour)));
+            // parseInt takes strings or numbers, so editC may hold either.
+            int errorCount = UnityScript.Lang.UnityBuiltins.parseInt(Store_src.editC[i]);
             
             // Zero, negative values and anything that parses to zero are treated as unmarked.
-            if (randomNumber > 0)
+            if (errorCount > 0)
             {
                 s.Push(i);
             }
@@ -223,8 +205,8 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             {
                 // s[0] is the lowest marked index. Its word and matching entry go into the last
                 // slot, 49.
-                Store_src.editA[49] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[0])))]);
-                Store_src.editB[49] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[0])))]);
+                Store_src.editA[49] = (Store_src.editA[(int)s[0]]);
+                Store_src.editB[49] = (Store_src.editB[(int)s[0]]);
             }
         }
         {
@@ -234,160 +216,160 @@ public class Vocabulary : UnityEngine.MonoBehaviour
             if (s.length > 1 && count < 48)
             {
                 {
-                    Store_src.editA[48] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[1])))]);
-                    Store_src.editB[48] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[1])))]);
+                    Store_src.editA[48] = (Store_src.editA[(int)s[1]]);
+                    Store_src.editB[48] = (Store_src.editB[(int)s[1]]);
                 }
             }
             {
                 if (s.length > 2 && count < 47)
                 {
                     {
-                        Store_src.editA[47] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[2])))]);
-                        Store_src.editB[47] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[2])))]);
+                        Store_src.editA[47] = (Store_src.editA[(int)s[2]]);
+                        Store_src.editB[47] = (Store_src.editB[(int)s[2]]);
                     }
                 }
                 {
                     if (s.length > 3 && count < 46)
                     {
                         {
-                            Store_src.editA[46] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[3])))]);
-                            Store_src.editB[46] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[3])))]);
+                            Store_src.editA[46] = (Store_src.editA[(int)s[3]]);
+                            Store_src.editB[46] = (Store_src.editB[(int)s[3]]);
                         }
                     }
                     {
                         if (s.length > 4 && count < 45)
                         {
                             {
-                                Store_src.editA[45] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[4])))]);
-                                Store_src.editB[45] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[4])))]);
+                                Store_src.editA[45] = (Store_src.editA[(int)s[4]]);
+                                Store_src.editB[45] = (Store_src.editB[(int)s[4]]);
                             }
                         }
                         {
                             if (s.length > 5 && count < 44)
                             {
                                 {
-                                    Store_src.editA[44] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[5])))]);
-                                    Store_src.editB[44] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[5])))]);
+                                    Store_src.editA[44] = (Store_src.editA[(int)s[5]]);
+                                    Store_src.editB[44] = (Store_src.editB[(int)s[5]]);
                                 }
                             }
                             {
                                 if (s.length > 6 && count < 43)
                                 {
                                     {
-                                        Store_src.editA[43] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[6])))]);
-                                        Store_src.editB[43] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[6])))]);
+                                        Store_src.editA[43] = (Store_src.editA[(int)s[6]]);
+                                        Store_src.editB[43] = (Store_src.editB[(int)s[6]]);
                                     }
                                 }
                                 {
                                     if (s.length > 7 && count < 42)
                                     {
                                         {
-                                            Store_src.editA[42] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[7])))]);
-                                            Store_src.editB[42] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[7])))]);
+                                            Store_src.editA[42] = (Store_src.editA[(int)s[7]]);
+                                            Store_src.editB[42] = (Store_src.editB[(int)s[7]]);
                                         }
                                     }
                                     {
                                         if (s.length > 8 && count < 41)
                                         {
                                             {
-                                                Store_src.editA[41] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[8])))]);
-                                                Store_src.editB[41] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[8])))]);
+                                                Store_src.editA[41] = (Store_src.editA[(int)s[8]]);
+                                                Store_src.editB[41] = (Store_src.editB[(int)s[8]]);
                                             }
                                         }
                                         {
                                             if (s.length > 9 && count < 40)
                                             {
                                                 {
-                                                    Store_src.editA[40] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[9])))]);
-                                                    Store_src.editB[40] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[9])))]);
+                                                    Store_src.editA[40] = (Store_src.editA[(int)s[9]]);
+                                                    Store_src.editB[40] = (Store_src.editB[(int)s[9]]);
                                                 }
                                             }
                                             {
                                                 if (s.length > 10 && count < 39)
                                                 {
                                                     {
-                                                        Store_src.editA[39] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[10])))]);
-                                                        Store_src.editB[39] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[10])))]);
+                                                        Store_src.editA[39] = (Store_src.editA[(int)s[10]]);
+                                                        Store_src.editB[39] = (Store_src.editB[(int)s[10]]);
                                                     }
                                                 }
                                                 {
                                                     if (s.length > 11 && count < 38)
                                                     {
                                                         {
-                                                            Store_src.editA[38] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[11])))]);
-                                                            Store_src.editB[38] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[11])))]);
+                                                            Store_src.editA[38] = (Store_src.editA[(int)s[11]]);
+                                                            Store_src.editB[38] = (Store_src.editB[(int)s[11]]);
                                                         }
                                                     }
                                                     {
                                                         if (s.length > 12 && count < 37)
                                                         {
                                                             {
-                                                                Store_src.editA[37] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[12])))]);
-                                                                Store_src.editB[37] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[12])))]);
+                                                                Store_src.editA[37] = (Store_src.editA[(int)s[12]]);
+                                                                Store_src.editB[37] = (Store_src.editB[(int)s[12]]);
                                                             }
                                                         }
                                                         {
                                                             if (s.length > 13 && count < 36)
                                                             {
                                                                 {
-                                                                    Store_src.editA[36] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[13])))]);
-                                                                    Store_src.editB[36] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[13])))]);
+                                                                    Store_src.editA[36] = (Store_src.editA[(int)s[13]]);
+                                                                    Store_src.editB[36] = (Store_src.editB[(int)s[13]]);
                                                                 }
                                                             }
                                                             {
                                                                 if (s.length > 14 && count < 35)
                                                                 {
                                                                     {
-                                                                        Store_src.editA[35] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[14])))]);
-                                                                        Store_src.editB[35] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[14])))]);
+                                                                        Store_src.editA[35] = (Store_src.editA[(int)s[14]]);
+                                                                        Store_src.editB[35] = (Store_src.editB[(int)s[14]]);
                                                                     }
                                                                 }
                                                                 {
                                                                     if (s.length > 15 && count < 34)
                                                                     {
                                                                         {
-                                                                            Store_src.editA[34] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[15])))]);
-                                                                            Store_src.editB[34] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[15])))]);
+                                                                            Store_src.editA[34] = (Store_src.editA[(int)s[15]]);
+                                                                            Store_src.editB[34] = (Store_src.editB[(int)s[15]]);
                                                                         }
                                                                     }
                                                                     {
                                                                         if (s.length > 16 && count < 33)
                                                                         {
                                                                             {
-                                                                                Store_src.editA[33] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[16])))]);
-                                                                                Store_src.editB[33] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[16])))]);
+                                                                                Store_src.editA[33] = (Store_src.editA[(int)s[16]]);
+                                                                                Store_src.editB[33] = (Store_src.editB[(int)s[16]]);
                                                                             }
                                                                         }
                                                                         {
                                                                             if (s.length > 17 && count < 32)
                                                                             {
                                                                                 {
-                                                                                    Store_src.editA[32] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[17])))]);
-                                                                                    Store_src.editB[32] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[17])))]);
+                                                                                    Store_src.editA[32] = (Store_src.editA[(int)s[17]]);
+                                                                                    Store_src.editB[32] = (Store_src.editB[(int)s[17]]);
                                                                                 }
                                                                             }
                                                                             {
                                                                                 if (s.length > 18 && count < 31)
                                                                                 {
                                                                                     {
-                                                                                        Store_src.editA[31] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[18])))]);
-                                                                                        Store_src.editB[31] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[18])))]);
+                                                                                        Store_src.editA[31] = (Store_src.editA[(int)s[18]]);
+                                                                                        Store_src.editB[31] = (Store_src.editB[(int)s[18]]);
                                                                                     }
                                                                                 }
                                                                                 {
                                                                                     if (s.length > 19 && count < 30)
                                                                                     {
                                                                                         {
-                                                                                            Store_src.editA[30] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[19])))]);
-                                                                                            Store_src.editB[30] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[19])))]);
+                                                                                            Store_src.editA[30] = (Store_src.editA[(int)s[19]]);
+                                                                                            Store_src.editB[30] = (Store_src.editB[(int)s[19]]);
                                                                                         }
                                                                                     }
                                                                                     {
                                                                                         if (s.length > 20 && count < 29)
                                                                                         {
                                                                                             {
-                                                                                                Store_src.editA[29] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[20])))]);
-                                                                                                Store_src.editB[29] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[20])))]);
+                                                                                                Store_src.editA[29] = (Store_src.editA[(int)s[20]]);
+                                                                                                Store_src.editB[29] = (Store_src.editB[(int)s[20]]);
                                                                                             }
                                                                                         }
                                                                                         {
@@ -397,8 +379,8 @@ public class Vocabulary : UnityEngine.MonoBehaviour
                                                                                             if (s.length > 21 && count < 28)
                                                                                             {
                                                                                                 {
-                                                                                                    Store_src.editA[28] = (Store_src.editA[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[21])))]);
-                                                                                                    Store_src.editB[28] = (Store_src.editB[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(s[21])))]);
+                                                                                                    Store_src.editA[28] = (Store_src.editA[(int)s[21]]);
+                                                                                                    Store_src.editB[28] = (Store_src.editB[(int)s[21]]);
                                                                                                 }
                                                                                             }
                                                                                         }

@@ -469,7 +469,7 @@ public class lang_src : UnityEngine.MonoBehaviour
 	public static void  SetLanguageFromExternal (string languageData)
 	{
 		
-		object  Lines = null;
+		string[] lines = null;
 		
 		// Line endings are unified to a single '\r' before splitting. The two-character pairs must
 		// be replaced before the lone "\n", or "\r\n" would become "\r\r" and leave an empty line
@@ -479,19 +479,14 @@ public class lang_src : UnityEngine.MonoBehaviour
 		languageData = languageData.Replace("\n", "\r");
 		// Split keeps empty entries, so blank lines and a trailing line break become empty
 		// strings. They match no key and are skipped.
-		Lines = languageData.Split(new char[]{"\r"[0]});
+		lines = languageData.Split(new char[]{"\r"[0]});
 
-		// The split result is iterated through the dynamic runtime helpers, so each element is
-		// handled as an object.
-		System.Collections.IEnumerator iterator2 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(Lines);
-		while (iterator2.MoveNext()) {
-			object i = iterator2.Current;
+		foreach (string line in lines) {
 			// Each line is split on tabs. Index 0 is the key and index 1 is the text. Anything
 			// after a second tab is dropped, so a value cannot contain a tab. A line that matches
 			// a key must have a tab and a value after it, because index 1 is read without a length
 			// check.
-			object currentSceneData = UnityScript.Lang.UnityRuntimeServices.Invoke (i, "Split", new object[] {'\t'}, typeof(UnityEngine.MonoBehaviour));
-			UnityScript.Lang.UnityRuntimeServices.Update (iterator2, i);
+			string[] parts = line.Split('\t');
 
 
 
@@ -499,455 +494,455 @@ public class lang_src : UnityEngine.MonoBehaviour
 			// Every key is tested on its own with no else. If a key appears more than once in the
 			// file, the last line wins. Keys are compared exactly and case-sensitively, so "min"
 			// and "min21" never match each other.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "language"))
+			if(parts[0] == "language")
 			{
 				// The "language" key only stores the code in sprache. It does not call setSprache,
 				// so no built-in text set is applied by it.
-				sprache = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				sprache = parts[1];
 			}
 
 			// From here on, each block maps one file key to one static field. A field that has no
 			// block, such as buaccept, tiSprache1's neighbours aside, cannot be replaced from the
 			// file.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "quit"))
+			if(parts[0] == "quit")
 			{
-				buBeenden = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buBeenden = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "overview"))
+			if(parts[0] == "overview")
 			{
-				buzurUebersicht = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buzurUebersicht = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "remove"))
+			if(parts[0] == "remove")
 			{
-				buEntferne = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buEntferne = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "edit"))
+			if(parts[0] == "edit")
 			{
-				buEditiere = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buEditiere = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "openfile"))
+			if(parts[0] == "openfile")
 			{
-				buLadeDatei = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buLadeDatei = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "save"))
+			if(parts[0] == "save")
 			{
-				buImport = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buImport = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "saveasfile"))
+			if(parts[0] == "saveasfile")
 			{
-				buExport = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buExport = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "swaplanguage"))
+			if(parts[0] == "swaplanguage")
 			{
-				swapLang = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				swapLang = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "hud"))
+			if(parts[0] == "hud")
 			{
-				buBig = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buBig = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "emptyfile"))
+			if(parts[0] == "emptyfile")
 			{
-				emptyFile = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				emptyFile = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "abort"))
+			if(parts[0] == "abort")
 			{
-				buabort = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buabort = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "explanations"))
+			if(parts[0] == "explanations")
 			{
-				explanations = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				explanations = parts[1];
 			}
 						
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "file"))
+			if(parts[0] == "file")
 			{
-				tiDatei = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiDatei = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "exercises"))
+			if(parts[0] == "exercises")
 			{
-				tiUebungen = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiUebungen = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "mothertongue"))
+			if(parts[0] == "mothertongue")
 			{
-				tiMuttersprache = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiMuttersprache = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "foreignlanguage"))
+			if(parts[0] == "foreignlanguage")
 			{
-				tiFremdsprache = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiFremdsprache = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "points"))
+			if(parts[0] == "points")
 			{
-				kokosnuesse = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				kokosnuesse = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "energy"))
+			if(parts[0] == "energy")
 			{
-				energie = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				energie = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "min21"))
+			if(parts[0] == "min21")
 			{
-				minKokosnuesse = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				minKokosnuesse = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "speccharacter"))
+			if(parts[0] == "speccharacter")
 			{
-				tiSonderzeichen = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiSonderzeichen = parts[1];
 			}
 						
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "min"))
+			if(parts[0] == "min")
 			{
-				timeCountText = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				timeCountText = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "from"))
+			if(parts[0] == "from")
 			{
-				tivon = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tivon = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "queries"))
+			if(parts[0] == "queries")
 			{
-				tiAbfragen = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiAbfragen = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "mouseingui"))
+			if(parts[0] == "mouseingui")
 			{
-				mouseInGui = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				mouseInGui = parts[1];
 			}
 
 			// The file keys "introduction01a" to "introduction07" fill the einfuehrung fields.
 			// Their values must keep the leading and trailing spaces described at the field
 			// declarations.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "introduction01a"))
+			if(parts[0] == "introduction01a")
 			{
-				einfuehrung01a = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				einfuehrung01a = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "introduction01b"))
+			if(parts[0] == "introduction01b")
 			{
-				einfuehrung01b = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				einfuehrung01b = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "introduction01c"))
+			if(parts[0] == "introduction01c")
 			{
-				einfuehrung01c = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				einfuehrung01c = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "introduction02"))
+			if(parts[0] == "introduction02")
 			{
-				einfuehrung02 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				einfuehrung02 = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "introduction07"))
+			if(parts[0] == "introduction07")
 			{
-				einfuehrung07 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				einfuehrung07 = parts[1];
 			}
 						
 			// These three keys are mixed-case, unlike most others, and must be written exactly
 			// this way in the file.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "infoFlipper"))
+			if(parts[0] == "infoFlipper")
 			{
-				infoFlipper = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				infoFlipper = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "infoRinnen"))
+			if(parts[0] == "infoRinnen")
 			{
-				infoRinnen = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				infoRinnen = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "infoWindrad"))
+			if(parts[0] == "infoWindrad")
 			{
-				infoWindrad = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				infoWindrad = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "alertkokos"))
+			if(parts[0] == "alertkokos")
 			{
-				alarmKokosnuesse = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				alarmKokosnuesse = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "alertenergy"))
+			if(parts[0] == "alertenergy")
 			{
-				alarmEnergie = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				alarmEnergie = parts[1];
 			}
 						
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "glider"))
+			if(parts[0] == "glider")
 			{
-				gliderLoesen = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				gliderLoesen = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "racoons"))
+			if(parts[0] == "racoons")
 			{
-				wirf = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				wirf = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "einfuehrungende"))
+			if(parts[0] == "einfuehrungende")
 			{
-				einfuehrungEnde = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				einfuehrungEnde = parts[1];
 			}
 			
 			
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regneeded"))
+			if(parts[0] == "regneeded")
 			{
-				regNeeded = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regNeeded = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regtitel"))
+			if(parts[0] == "regtitel")
 			{
-				labRegTitel = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				labRegTitel = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regfirstname"))
+			if(parts[0] == "regfirstname")
 			{
-				labVorname = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				labVorname = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "reglastname"))
+			if(parts[0] == "reglastname")
 			{
-				labNachname = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				labNachname = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regmail"))
+			if(parts[0] == "regmail")
 			{
-				labMail = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				labMail = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regkey"))
+			if(parts[0] == "regkey")
 			{
-				labKey = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				labKey = parts[1];
 			}
 
 
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regempty"))
+			if(parts[0] == "regempty")
 			{
-				regEmptyFields = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regEmptyFields = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regok"))
+			if(parts[0] == "regok")
 			{
-				regOK = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regOK = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regfailed"))
+			if(parts[0] == "regfailed")
 			{
-				regFailed = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regFailed = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regactok"))
+			if(parts[0] == "regactok")
 			{
-				regReturnReg = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regReturnReg = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regfull"))
+			if(parts[0] == "regfull")
 			{
-				regReturnFull = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regReturnFull = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regwrong"))
+			if(parts[0] == "regwrong")
 			{
-				regReturnWrong = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regReturnWrong = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regmatch"))
+			if(parts[0] == "regmatch")
 			{
-				regReturnMatch = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regReturnMatch = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regdereg"))
+			if(parts[0] == "regdereg")
 			{
-				regReturnDereg = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regReturnDereg = parts[1];
 			}
 			
 			// The regAS keys are also mixed-case and compared exactly.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regASBu"))
+			if(parts[0] == "regASBu")
 			{
-				regASBu = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regASBu = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regASTitel"))
+			if(parts[0] == "regASTitel")
 			{
-				regASTitel = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regASTitel = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regASMailExists"))
+			if(parts[0] == "regASMailExists")
 			{
-				regASMailExists = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regASMailExists = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "regASWeiter"))
+			if(parts[0] == "regASWeiter")
 			{
-				regASWeiter = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				regASWeiter = parts[1];
 			}
 
 			
 			//option
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "opttitel"))
+			if(parts[0] == "opttitel")
 			{
-				optTitel = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				optTitel = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "optdelete"))
+			if(parts[0] == "optdelete")
 			{
-				optDelete = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				optDelete = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "optunregister"))
+			if(parts[0] == "optunregister")
 			{
-				optUnreg = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				optUnreg = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "newdatafolder"))
+			if(parts[0] == "newdatafolder")
 			{
-				newDataFolder = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				newDataFolder = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "restart"))
+			if(parts[0] == "restart")
 			{
-				restart = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				restart = parts[1];
 			}
 			
 			// setStrength and setWriting are matched case-sensitively with their capital letters.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "setStrength"))
+			if(parts[0] == "setStrength")
 			{
-				setStrength = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				setStrength = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "setWriting"))
+			if(parts[0] == "setWriting")
 			{
-				setWriting = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				setWriting = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "wwwsend"))
+			if(parts[0] == "wwwsend")
 			{
-				buSende = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buSende = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "chancel"))
+			if(parts[0] == "chancel")
 			{
-				buChancel = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buChancel = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "alertexists"))
+			if(parts[0] == "alertexists")
 			{
-				alFileExists = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				alFileExists = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "alertempty"))
+			if(parts[0] == "alertempty")
 			{
-				alempty = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				alempty = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "sendfiletitel"))
+			if(parts[0] == "sendfiletitel")
 			{
-				tiNameSave = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiNameSave = parts[1];
 			}
 			
 			// The key "introduction" is distinct from the "introduction01a" style keys, because
 			// matching is on the whole key.
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "introduction"))
+			if(parts[0] == "introduction")
 			{
-				tiNameIntroduction = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiNameIntroduction = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "niveau"))
+			if(parts[0] == "niveau")
 			{
-				tiNiveau = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiNiveau = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "language1"))
+			if(parts[0] == "language1")
 			{
-				tiSprache1 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiSprache1 = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "language2"))
+			if(parts[0] == "language2")
 			{
-				tiSprache2 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiSprache2 = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "fileissend"))
+			if(parts[0] == "fileissend")
 			{
-				filegesendet = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				filegesendet = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "fieldcheck"))
+			if(parts[0] == "fieldcheck")
 			{
-				alfieldempty = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				alfieldempty = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "loadwebtitle"))
+			if(parts[0] == "loadwebtitle")
 			{
-				buLadeWwwDatei = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buLadeWwwDatei = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "searchwebtitle"))
+			if(parts[0] == "searchwebtitle")
 			{
-				tiSearch = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiSearch = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "searchwebintro"))
+			if(parts[0] == "searchwebintro")
 			{
-				tiNameSearch = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tiNameSearch = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "searchfieldempty"))
+			if(parts[0] == "searchfieldempty")
 			{
-				alsearchfieldempty = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				alsearchfieldempty = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "rate"))
+			if(parts[0] == "rate")
 			{
-				buRateEx = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buRateEx = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "badex"))
+			if(parts[0] == "badex")
 			{
-				buBadEx = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				buBadEx = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "searchresult"))
+			if(parts[0] == "searchresult")
 			{
-				tisearchResult = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				tisearchResult = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "help1"))
+			if(parts[0] == "help1")
 			{
-				help1 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				help1 = parts[1];
 			}
 						
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "help2"))
+			if(parts[0] == "help2")
 			{
-				help2 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				help2 = parts[1];
 			}
 			
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "help3"))
+			if(parts[0] == "help3")
 			{
-				help3 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				help3 = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "help4"))
+			if(parts[0] == "help4")
 			{
-				help4 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				help4 = parts[1];
 			}
 
-			if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {0}), "help5"))
+			if(parts[0] == "help5")
 			{
-				help5 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(currentSceneData, "", new object[] {1}), typeof(string));
+				help5 = parts[1];
 			}
 
 }//External
