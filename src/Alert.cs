@@ -36,9 +36,8 @@ public class Alert : MonoBehaviour
 
 			void OnGUI ()
 			{
-						var b = true;
 						GUI.skin = metalSkin;
-						if (alertActivation == b) {
+						if (alertActivation) {
 								// Window id 0 is used here, so other GUI.Window calls need another
 								// id.
 								Rect windowRect1 = GUI.Window (0, new Rect (Screen.width / 2 - 260, Screen.height / 2 - 50, 520, 160), id => DoMyWindow (), "!");

@@ -12,11 +12,10 @@ public class CoconutThrow : MonoBehaviour
 						
 			void Update ()
 			{
-				var bo = true;
 		// Throws on Fire1 release or while mouse button 0 is held, and only above the bottom 100
 		// pixels where the GUI buttons sit.
-		if ( !(Input.GetButtonUp ("Fire1")&&Input.mousePosition.y>100&&canThrow==bo ) ){
-			if ( !(Input.GetMouseButton (0)&&Input.mousePosition.y>100&&canThrow==bo)) {return;}
+		if ( !(Input.GetButtonUp ("Fire1")&&Input.mousePosition.y>100&&canThrow ) ){
+			if ( !(Input.GetMouseButton (0)&&Input.mousePosition.y>100&&canThrow)) {return;}
 		}
 				Rigidbody instantiatedProjectile = (Rigidbody)Instantiate (coconutObject, transform.position, transform.rotation);
 								instantiatedProjectile.name = "coconut";

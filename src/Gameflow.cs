@@ -49,18 +49,12 @@ public class Gameflow : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		bool blama;  // hack
-		
-		blama = true;
-		
 		GUI.skin = metalSkin;	
 		
 		
 		GUI.Box (new Rect (Screen.width/2 - 500,Screen.height - 100,1000,100),String.Empty); // area
 		
-		// blama is always true, so the help box shows only when there is help text and
-		// explanations are switched on.
-		if (debuginfo != String.Empty) if (Store_src.explanationsOn == blama) {
+		if (debuginfo != String.Empty) if (Store_src.explanationsOn) {
 			GUI.Box (new Rect (Screen.width/2 - 354,50,700,75),String.Empty);  // help
 			GUI.Label (new Rect (Screen.width/2 - 350,50,700,300),debuginfo);  // einfuehrungstxt ueber texteingabe
 		}
@@ -89,18 +83,16 @@ public class Gameflow : MonoBehaviour {
 			
 			// Alpha 0.5 applies to every GUI call until it is set back to 1 below. Without that
 			// reset, the coconut and energy graphics drawn later would also be faded.
-			float zi = 0.5f;
 			Color colorWGrey = GUI.color;
-			colorWGrey.a = zi;
+			colorWGrey.a = 0.5f;
 			GUI.color = colorWGrey;
 
 			myLernweltGUI.fontSize = 60;  // does not change for labels
 			myLernweltGUI.alignment = TextAnchor.MiddleCenter;
 			GUI.Label (new Rect (Screen.width/2 - 420,Screen.height/2,800,180),String.Empty + ausgabeTextfield,myLernweltGUI);
 			
-			float zii = 1.00f;
 			Color colorWOpaque = GUI.color;
-			colorWOpaque.a = zii;
+			colorWOpaque.a = 1.00f;
 			GUI.color = colorWOpaque;
 
 		}
@@ -394,7 +386,7 @@ public class Gameflow : MonoBehaviour {
 				// the warning sound plays and nothing is checked.
 				if (Store_src.cocosCount > 0) {
 					
-					if (compraeCleanStrings(enterTextfield, Store_src.actVoc)) {
+					if (compareCleanStrings(enterTextfield, Store_src.actVoc)) {
 						
 							audio.PlayOneShot(wowSound); // richtige abgabe
 							enterTextfield = String.Empty;
@@ -416,7 +408,7 @@ public class Gameflow : MonoBehaviour {
 							setInfoStone();  // neuer ink text
 					}
 				
-					else if (compraeCleanStrings(enterTextfield, Store_src.actVoc) == false) { // string inhalt falsch
+					else if (compareCleanStrings(enterTextfield, Store_src.actVoc) == false) { // string inhalt falsch
 						Store_src.cocosCount--;  // aufbrauchen
 						// editC holds the per-entry error count. It is read with Convert because
 						// the array stores untyped values, and the raised count is written back.
@@ -448,7 +440,7 @@ public class Gameflow : MonoBehaviour {
 				
 			} else if (Store_src.actArea == 11 || Store_src.actArea == 21 || Store_src.actArea == 31 || Store_src.actArea == 41 || Store_src.actArea == 51 || Store_src.actArea == 61 || Store_src.actArea == 71) {
 				
-					if (compraeCleanStrings(enterTextfield, Store_src.actVoc)) {
+					if (compareCleanStrings(enterTextfield, Store_src.actVoc)) {
 						enterTextfield = String.Empty; 
 						// Walk-up zones cost no coconuts. A right answer adds one energy and moves
 						// to a new prompt, and a wrong answer removes one energy. energyCount has
@@ -456,7 +448,7 @@ public class Gameflow : MonoBehaviour {
 						Store_src.energyCount ++; // im vergleich sehr einfach  // dort wird +1 bei richtiger abgabe von typ11 wert erhoeht
 						audio.PlayOneShot(wowSound); // richtige abgabe
 						setAusgabe();
-					} else if (compraeCleanStrings(enterTextfield, Store_src.actVoc) == false) {
+					} else if (compareCleanStrings(enterTextfield, Store_src.actVoc) == false) {
 						Store_src.energyCount --; // aufbrauchen
 						audio.PlayOneShot(owSound); // ow
 					}
@@ -644,7 +636,7 @@ public class Gameflow : MonoBehaviour {
 	/// Compares input to the answer while ignoring spaces and newlines only; case and other
 	/// whitespace such as tabs still count. A null argument throws on Replace.
 	/// </summary>
-	public virtual bool compraeCleanStrings(String strA, String strB) {  
+	public virtual bool compareCleanStrings(String strA, String strB) {  
 		
 		string strACut = null;
 		string strAClean = null;

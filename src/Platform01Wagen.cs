@@ -19,8 +19,7 @@ public class Platform01Wagen : MonoBehaviour {
 			if (((TextMesh)targetRoot.GetComponent(typeof(TextMesh))).text == Store_src.actVoc) {
 				Store_src.cocosHit = true;
 				if (Store_src.audioActiv) {
-					GameObject go = null;
-					go = new GameObject("audioPlayer");
+					GameObject go = new GameObject("audioPlayer");
 					go.AddComponent("AudioSource");
 					go.AddComponent("srcAudioLoad");
 				}

@@ -179,10 +179,9 @@ public class WebDatabase : MonoBehaviour {
 	
 	public virtual void OnGUI ()
 	{
-		var gm = true;
 		GUI.skin = metalSkin;
 		//Die Scroll Views
-		if(WebDatabase.sendWindow == gm || WebDatabase.searchWindow == gm || WebDatabase.choseWindow == gm)
+		if(WebDatabase.sendWindow || WebDatabase.searchWindow || WebDatabase.choseWindow)
 		{
 		this.scrollViewVec = GUI.BeginScrollView(new Rect (25, Screen.height - 300,Screen.width - 195,225),this.scrollViewVec,new Rect (0, 0, 870, this.scrollViewHeight2));	
 		if (WebDatabase.sendWindow)

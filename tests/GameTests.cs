@@ -349,10 +349,10 @@ public class GameRuleTests : GameTest
 	{
 		Play();
 		var flow = (Gameflow)Object("Level").GetComponent(typeof(Gameflow));
-		Assert.True(flow.compraeCleanStrings("the quick brown fox", TextManipulation.formatText("the quick brown fox")));
-		Assert.True(flow.compraeCleanStrings("thequick brown", "the quick\nbrown"));
-		Assert.False(flow.compraeCleanStrings("Haus", "haus"));
-		Assert.False(flow.compraeCleanStrings("Haus\t", "Haus"));
+		Assert.True(flow.compareCleanStrings("the quick brown fox", TextManipulation.formatText("the quick brown fox")));
+		Assert.True(flow.compareCleanStrings("thequick brown", "the quick\nbrown"));
+		Assert.False(flow.compareCleanStrings("Haus", "haus"));
+		Assert.False(flow.compareCleanStrings("Haus\t", "Haus"));
 	}
 
 	[Fact]
