@@ -36,7 +36,7 @@ public class Organisation : MonoBehaviour {
 	private string message = String.Empty;
 	private float alpha = 1.0f;
 	[System.NonSerializedAttribute]
-	public static System.Object fileContents;
+	public static string fileContents;
 	
 	public Vector2 scrollViewVectorOverview = Vector2.zero;
 	public int scrollViewHeight;
@@ -664,10 +664,10 @@ public class Organisation : MonoBehaviour {
 							string[] parts = null;
 								// Line endings \n\r, \r\n and \n are all turned into \r before
 								// splitting, so files from any platform give the same lines.
-								fileContents = ((string)fileContents).Replace("\n\r", "\r");
-								fileContents = ((string)fileContents).Replace("\r\n", "\r");
-								fileContents = ((string)fileContents).Replace("\n", "\r");
-								lines = ((string)fileContents).Split("\r"[0]);
+								fileContents = fileContents.Replace("\n\r", "\r");
+								fileContents = fileContents.Replace("\r\n", "\r");
+								fileContents = fileContents.Replace("\n", "\r");
+								lines = fileContents.Split("\r"[0]);
 								foreach (string line in lines){
 									if (!String.IsNullOrEmpty(line) && z < 50){
 										parts = line.Split("\t"[0]);
@@ -845,10 +845,10 @@ public class Organisation : MonoBehaviour {
 		string[] lines = null;
 		string[] parts = null;
 			
-			fileContents = ((string)fileContents).Replace("\n\r", "\r");
-			fileContents = ((string)fileContents).Replace("\r\n", "\r");
-			fileContents = ((string)fileContents).Replace("\n", "\r");
-			lines = ((string)fileContents).Split("\r"[0]);
+			fileContents = fileContents.Replace("\n\r", "\r");
+			fileContents = fileContents.Replace("\r\n", "\r");
+			fileContents = fileContents.Replace("\n", "\r");
+			lines = fileContents.Split("\r"[0]);
 			
 			foreach (string line in lines){
 				if (!String.IsNullOrEmpty(line) && z < 50){
