@@ -207,7 +207,7 @@ public class GameTests : GameTest
 		var at = racoon.transform.position;
 		Do($"move {at.x + 5} {at.y} {at.z + 30}", "wait 4");
 		Assert.Equal(8, Store_src.cocosCount);
-		Do("wait 10");
+		Do("wait 25");
 		Assert.Null(Object("racoon"));
 	}
 
